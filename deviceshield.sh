@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb"
+PACKAGES="mono-complete xvfb msitools wixl"
 
 install_missing() {
   local missing=""
