@@ -1,0 +1,59 @@
+// Stands in for Microsoft's Composite UI Application Block (CAB): the application of a Windows
+// Forms shell. Run builds the root work item and the shell form in it, loads the modules of the
+// ProfileCatalog.xml beside the program and runs the shell form.
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.Services;
+using Microsoft.Practices.CompositeUI.UIElements;
+using Microsoft.Practices.ObjectBuilder;
+
+namespace Microsoft.Practices.CompositeUI.WinForms
+{
+    public abstract class FormShellApplication<TWorkItem, TShell>
+        where TWorkItem : WorkItem, new()
+        where TShell : Form
+    {
+        private TWorkItem rootWorkItem;
+        private TShell shell;
+
+        public TWorkItem RootWorkItem
+        {
+            get { return this.rootWorkItem; }
+        }
+
+        public TShell Shell
+        {
+            get { return this.shell; }
+        }
+
+        public void Run()
+        {
+            // User-interface subscriptions are sent to the context of the thread they are built on.
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+            this.rootWorkItem = new TWorkItem();
+            this.rootWorkItem.Services.Add(new UIElementAdapterFactoryCatalog());
+            Builder.BuildUp(this.rootWorkItem, this.rootWorkItem);
+
+            this.shell = this.rootWorkItem.Items.AddNew<TShell>("Shell");
+            this.AfterShellCreated();
+
+            new ModuleLoaderService().Load(this.rootWorkItem,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProfileCatalog.xml"));
+
+            Application.Run(this.shell);
+        }
+
+        /// <summary>
+        /// Runs after the shell form is built and before the modules load: the place to register
+        /// the shell's UI extension sites and items.
+        /// </summary>
+        protected virtual void AfterShellCreated()
+        {
+        }
+    }
+}
