@@ -40,20 +40,11 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             Builder.BuildUp(this.rootWorkItem, this.rootWorkItem);
 
             this.shell = this.rootWorkItem.Items.AddNew<TShell>("Shell");
-            this.AfterShellCreated();
 
             new ModuleLoaderService().Load(this.rootWorkItem,
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProfileCatalog.xml"));
 
             Application.Run(this.shell);
-        }
-
-        /// <summary>
-        /// Runs after the shell form is built and before the modules load: the place to register
-        /// the shell's UI extension sites and items.
-        /// </summary>
-        protected virtual void AfterShellCreated()
-        {
         }
     }
 }
