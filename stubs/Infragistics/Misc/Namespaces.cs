@@ -1,0 +1,26 @@
+// Stands in for the Infragistics WinForms controls: namespaces that the first commit imports
+// (005 AuditedDataTabViewPresenter.cs, 013 SettingsTabView.cs, 014 ReportingWorkItemController.cs)
+// without using any type from them; each exists through one internal marker.
+namespace Infragistics.Win.UltraWinTabControl
+{
+    /// <summary>Makes the imported namespace exist.</summary>
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    /// <summary>Makes the imported namespace exist.</summary>
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Infragistics.Win.UltraWinSchedule
+{
+    /// <summary>Makes the imported namespace exist.</summary>
+    internal static class NamespaceMarker
+    {
+    }
+}
