@@ -10,31 +10,12 @@ using System.Windows.Forms;
 // disable csharp compiler warning #0618: avoid warning for System.Drawing.Color.Name
 #pragma warning disable 0618
 using System.Xml.Serialization;
-using Infragistics.UltraChart.Core.Data;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Layout;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Layout.Presets;
-using Infragistics.UltraChart.Layout.Presets.Dashboard;
-using Infragistics.UltraChart.Layout.Presets.Enums;
-using Infragistics.UltraChart.Layout.Presets.Forecasting;
-using Infragistics.UltraChart.Layout.Presets.Scatter;
-using Infragistics.UltraChart.Layout.Presets.Standard2D;
-using Infragistics.UltraChart.Layout.Presets.Standard3D;
-using Infragistics.UltraChart.Layout.Synchronization;
-using Infragistics.UltraChart.Core.Style;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Invalidation;
-using Infragistics.UltraChart.Util;
 using Infragistics.Shared.Serialization;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.Win.UltraWinChart.WinChartHelper;
-using Infragistics.Win.UltraWinChart.WinChartHelper.Base;
-using Infragistics.Win.UltraWinChart.WinChartHelper.Visual;
-using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;
-using Infragistics.UltraChart.Shared.Util;
 
 namespace Infragistics.Win.UltraWinChart
 {

@@ -1,0 +1,9 @@
+// Stands in for the Infragistics WinForms controls (Infragistics.Win): the marker of a control
+// sold under the vendor's licence, which the first commit's UltraChart.cs fragment names.
+namespace Infragistics.Win
+{
+    /// <summary>A control under the vendor's licence.</summary>
+    public interface IUltraLicensedComponent
+    {
+    }
+}
