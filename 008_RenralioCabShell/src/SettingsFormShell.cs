@@ -99,7 +99,7 @@ namespace Renralio.Cab.Shell
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.AcceptButton = this.closeButton;
             this.CancelButton = this.closeButton;
             this.Controls.Add(this.pagesTabControl);
