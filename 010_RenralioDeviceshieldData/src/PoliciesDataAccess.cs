@@ -253,6 +253,7 @@ namespace Renralio.Deviceshield.Data
         /// <param name="policyID">The id of the policy to remove.</param>
         public void DeletePolicy(int policyID)
         {
+            string policyName = GetPolicyName(policyID);
             using (SqlConnection conn = dsConn.CreateOpenConnection())
             {
                 SqlCommand comm = new SqlCommand("policy_Delete", conn);
@@ -263,7 +264,7 @@ namespace Renralio.Deviceshield.Data
                 conn.Close();
             }
 
-            DataAccessEventBroker.Instance.FirePolicyDeleted(GetPolicyName(policyID));
+            DataAccessEventBroker.Instance.FirePolicyDeleted(policyName);
         }
 
         /// <summary>
