@@ -18,10 +18,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public UltraExplorerBar()
         {
-            this.AutoScroll = true;
             this.GroupSettings = new GroupSettings();
             this.Margins = new ExplorerBarMargins();
             this.GroupSpacing = 8;
+            this.AutoScroll = true;
         }
 
         /// <summary>Raised before a group collapses; it may be cancelled.</summary>
@@ -86,7 +86,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         private void AddGroup(UltraExplorerBarGroup group)
         {
-            this.groups.Add(group);
             Button header = new Button();
             header.FlatStyle = FlatStyle.Flat;
             header.TextAlign = ContentAlignment.MiddleLeft;
@@ -94,24 +93,20 @@ namespace Infragistics.Win.UltraWinExplorerBar
             header.TextImageRelation = TextImageRelation.ImageBeforeText;
             header.Font = new Font(this.Font, FontStyle.Bold);
             header.Click += delegate { this.ToggleGroup(group); };
+            Panel panel = new Panel();
+            panel.BackColor = Color.White;
+            panel.Paint += delegate(object sender, PaintEventArgs e) { PaintItems(group, e.Graphics, this.Font, panel.ClientSize.Width); };
+            foreach (UltraExplorerBarItem item in group.ItemList)
+            {
+                item.TextChanged += delegate { panel.Invalidate(); };
+            }
             this.headers[group] = header;
+            this.itemPanels[group] = panel;
+            this.groups.Add(group);
+            this.SuspendLayout();
             this.Controls.Add(header);
-            if (group.Container == null)
-            {
-                Panel panel = new Panel();
-                panel.BackColor = Color.White;
-                panel.Paint += delegate(object sender, PaintEventArgs e) { PaintItems(group, e.Graphics, this.Font, panel.ClientSize.Width); };
-                foreach (UltraExplorerBarItem item in group.ItemList)
-                {
-                    item.TextChanged += delegate { panel.Invalidate(); };
-                }
-                this.itemPanels[group] = panel;
-                this.Controls.Add(panel);
-            }
-            else if (group.Container.Parent != this)
-            {
-                this.Controls.Add(group.Container);
-            }
+            this.Controls.Add(group.Container ?? panel);
+            this.ResumeLayout(false);
             group.ExpandedChanged += delegate { this.PerformLayout(); };
         }
 
