@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb msitools wixl"
+PACKAGES="mono-complete xvfb msitools wixl postgresql"
 
 install_missing() {
   local missing=""
@@ -32,12 +32,53 @@ build() {
 }
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
-TEST_STANDINS=""
-CONSOLE_STANDINS=""
-SERVICE_STANDINS=""
+TEST_STANDINS="start_database"
+CONSOLE_STANDINS="start_database"
+SERVICE_STANDINS="start_database"
 
 start_standins() {
   for s in "$@"; do "$s"; done
+}
+
+# The database "DeviceShield": PostgreSQL (own data folder under .state/pg, 127.0.0.1:54329) loaded
+# from 010_RenralioDeviceshieldData/sql/*.sql, reloaded from scratch when those files change, and the
+# SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:14330 that hands the product's calls on to it.
+PG_PORT=54329
+SQL_PORT=14330
+start_database() {
+  local pgbin pg=$STATE/pg sum
+  pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -n 1)
+  as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+  psql_pg() { PGOPTIONS='-c client_min_messages=warning' "$pgbin/psql" -h 127.0.0.1 -p $PG_PORT -U postgres -q -v ON_ERROR_STOP=1 "$@"; }
+  if [ ! -f "$pg/data/PG_VERSION" ]; then
+    mkdir -p "$pg"
+    [ "$(id -u)" = 0 ] && chown postgres "$pg"
+    as_pg "$pgbin/initdb" -D "$pg/data" -U postgres -A trust -E UTF8 --no-locale >"$pg/initdb.log" 2>&1
+    printf "listen_addresses = '127.0.0.1'\nport = %s\nunix_socket_directories = '%s'\n" \
+      $PG_PORT "$pg" >>"$pg/data/postgresql.conf"
+  fi
+  as_pg "$pgbin/pg_ctl" -D "$pg/data" status >/dev/null 2>&1 ||
+    as_pg "$pgbin/pg_ctl" -D "$pg/data" -l "$pg/postgres.log" -w start >/dev/null
+  sum=$({ cat 010_RenralioDeviceshieldData/sql/*.sql 2>/dev/null || true; } | sha1sum | cut -d' ' -f1)
+  if [ "$(cat "$pg/sql.sha1" 2>/dev/null)" != "$sum" ] ||
+     [ -z "$(psql_pg -tAc "SELECT 1 FROM pg_database WHERE datname = 'deviceshield'")" ]; then
+    echo "Loading the database deviceshield"
+    psql_pg -c "DROP DATABASE IF EXISTS deviceshield WITH (FORCE)" -c "CREATE DATABASE deviceshield"
+    for f in 010_RenralioDeviceshieldData/sql/*.sql; do
+      [ -f "$f" ] && psql_pg -d deviceshield -f "$f"
+    done
+    echo "$sum" >"$pg/sql.sha1"
+  fi
+  if ! (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null; then
+    nohup mono "$OUT/stubs/SqlServer/SqlServer.exe" $SQL_PORT DSUser1 DB_PASSWORD_PLACEHOLDER \
+      "Host=127.0.0.1;Port=$PG_PORT;Username=postgres" </dev/null >>"$STATE/sqlserver.log" 2>&1 &
+    for _ in $(seq 60); do
+      (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null && return 0
+      sleep 0.5
+    done
+    echo "The SQL Server stand-in did not start; see $STATE/sqlserver.log" >&2
+    return 1
+  fi
 }
 
 run_tests() {
