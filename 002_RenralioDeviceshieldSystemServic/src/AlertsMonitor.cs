@@ -207,7 +207,7 @@ namespace Renralio.Deviceshield.SystemService
                             if (!groups.Contains(singleAlert.ScopeFilter))
                                 continue;
                         }
-                        else if (singleAlert.AlertScope == AlertScope.Asset)
+                        else if (singleAlert.AlertScope == AlertScope.Computer)
                         {
                             if (singleAlert.ScopeFilter != values[columns.IndexOf("_ASSET")])
                                 continue;
@@ -347,13 +347,13 @@ namespace Renralio.Deviceshield.SystemService
                     if (flag == 0) 
                         return true; 
                     break;
-                case AlertFilter.ToDevice: 
+                case AlertFilter.Uploaded: 
                     // The substring match is case-sensitive and must agree with the LIKE patterns
                     // used in the history query.
                     if (summary.Contains("to Removable")) 
                         return true; 
                     break;
-                case AlertFilter.FromDevice: 
+                case AlertFilter.Downloaded: 
                     if (summary.Contains("Removable to")) 
                         return true; 
                     break;
@@ -374,7 +374,7 @@ namespace Renralio.Deviceshield.SystemService
             {
                 // Values that do not parse, and negative numbers, throw into the catch below, so
                 // the alert does not trigger.
-                if (alert.ComparisonValueType == ComparisonValueType.Numeric)
+                if (alert.ComparisonValueType == ComparisonValueType.Integer)
                 {
                     // convert the record to a value
                     UInt64 recordVar = Convert.ToUInt64(recordValue);
@@ -387,9 +387,9 @@ namespace Renralio.Deviceshield.SystemService
                         case ComparisonOperator.LessThan: if (recordVar < alertVar) return true; break;
                     }
                 }
-                else if (alert.ComparisonValueType == ComparisonValueType.Definitions)
+                else if (alert.ComparisonValueType == ComparisonValueType.String)
                 {
-                    // Definitions support only Equal. The alert value is a list separated by
+                    // String values support only Equal. The alert value is a list separated by
                     // commas or semicolons: "a,b;;c" yields a, b and c, and each must match the
                     // record value exactly.
                     if (alert.ComparisonOperator == ComparisonOperator.Equal)
@@ -487,7 +487,7 @@ namespace Renralio.Deviceshield.SystemService
 
             switch (scope)
             {
-                case AlertScope.Asset:
+                case AlertScope.Computer:
                     return "(_ASSET='" + safeFilter + "')";
                 case AlertScope.User:
                     return "(_USER='" + safeFilter + "')";
@@ -516,9 +516,9 @@ namespace Renralio.Deviceshield.SystemService
                 case AlertFilter.Blocked:
                     // Any non-zero flag counts as blocked here.
                     return "(_FLAGS<>'0')";
-                case AlertFilter.FromDevice:
+                case AlertFilter.Downloaded:
                     return "(_SUMMARY LIKE '%Removable to%')";
-                case AlertFilter.ToDevice:
+                case AlertFilter.Uploaded:
                     return "(_SUMMARY LIKE '%to Removable%')";
                 default:
                     return null;
