@@ -4,20 +4,14 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 
 using log4net;
-using Infragistics.Win.UltraWinGrid;
 
 using Microsoft.Practices.ObjectBuilder;
 
 using Renralio.Cab.Interface;
-using Renralio.Cab.Impl;
 using Microsoft.Practices.CompositeUI.WinForms;
 
 
 using Renralio.AuditWizard;
-using Renralio.AuditWizard.Network.Treenodes;
-using Renralio.AuditWizard.Common;
-using Renralio.AuditWizard.BusinessObjects;
-using Renralio.AuditWizard.Tasks;
 
 
 namespace Renralio.AuditWizard.Network
