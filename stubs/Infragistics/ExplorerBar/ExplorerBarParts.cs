@@ -173,11 +173,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
             this.items = items;
         }
 
-        public int Count
-        {
-            get { return this.items.Count; }
-        }
-
         public UltraExplorerBarItem this[int index]
         {
             get { return this.items[index]; }

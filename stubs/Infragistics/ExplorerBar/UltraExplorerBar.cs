@@ -167,11 +167,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 this.owner = owner;
             }
 
-            public int Count
-            {
-                get { return this.owner.groups.Count; }
-            }
-
             public UltraExplorerBarGroup this[int index]
             {
                 get { return this.owner.groups[index]; }

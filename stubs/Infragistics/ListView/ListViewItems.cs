@@ -1,6 +1,5 @@
 // Stands in for the Infragistics WinForms controls (Infragistics.Win.UltraWinListView): the items,
 // sub-items and groups of the list view, each kept in step with a stock ListView item or group.
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -154,7 +153,7 @@ namespace Infragistics.Win.UltraWinListView
     }
 
     /// <summary>Items found by key.</summary>
-    public class KeyedItems : IEnumerable<UltraListViewItem>
+    public class KeyedItems
     {
         private readonly List<UltraListViewItem> items;
 
@@ -163,30 +162,10 @@ namespace Infragistics.Win.UltraWinListView
             this.items = items;
         }
 
-        public int Count
-        {
-            get { return this.items.Count; }
-        }
-
-        public UltraListViewItem this[int index]
-        {
-            get { return this.items[index]; }
-        }
-
         /// <summary>The item with the key, or null.</summary>
         public UltraListViewItem this[string key]
         {
             get { return this.items.Find(delegate(UltraListViewItem item) { return item.Key == key; }); }
-        }
-
-        public IEnumerator<UltraListViewItem> GetEnumerator()
-        {
-            return this.items.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return this.items.GetEnumerator();
         }
     }
 }

@@ -135,7 +135,7 @@ namespace Infragistics.Win.UltraWinListView
     /// <summary>The area of an item in the thumbnails view that holds its image.</summary>
     public class UltraListViewIconicImageAreaUIElement : UIElement
     {
-        public UltraListViewIconicImageAreaUIElement(UltraListViewItem item)
+        internal UltraListViewIconicImageAreaUIElement(UltraListViewItem item)
             : base(null, item)
         {
         }

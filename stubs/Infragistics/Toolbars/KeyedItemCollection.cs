@@ -30,8 +30,8 @@ namespace Infragistics.Win.UltraWinToolbars
     }
 
     /// <summary>
-    /// Items kept in order and found by key. <see cref="Changed"/> is raised when an item is added,
-    /// removed or changed.
+    /// Items kept in order, each key once. <see cref="Changed"/> is raised when an item is added
+    /// or changed.
     /// </summary>
     public class KeyedItemCollection<T> : IEnumerable<T> where T : KeyedToolbarItem
     {
@@ -49,20 +49,6 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return this.items[index]; }
         }
 
-        /// <summary>The item with the key; throws when there is none.</summary>
-        public T this[string key]
-        {
-            get
-            {
-                T item = this.Find(key);
-                if (item == null)
-                {
-                    throw new KeyNotFoundException("Key not found: " + key);
-                }
-                return item;
-            }
-        }
-
         /// <summary>Adds an item; its key must not be in the collection yet.</summary>
         public T Add(T item)
         {
@@ -70,7 +56,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 throw new ArgumentNullException("item");
             }
-            if (this.Exists(item.Key))
+            if (this.items.Exists(delegate(T other) { return other.Key == item.Key; }))
             {
                 throw new ArgumentException("Key already exists: " + item.Key);
             }
@@ -80,46 +66,9 @@ namespace Infragistics.Win.UltraWinToolbars
             return item;
         }
 
-        public void AddRange(T[] newItems)
-        {
-            foreach (T item in newItems)
-            {
-                this.Add(item);
-            }
-        }
-
         public bool Contains(T item)
         {
             return this.items.Contains(item);
-        }
-
-        public bool Exists(string key)
-        {
-            return this.Find(key) != null;
-        }
-
-        public int IndexOf(T item)
-        {
-            return this.items.IndexOf(item);
-        }
-
-        public void Remove(T item)
-        {
-            if (this.items.Remove(item))
-            {
-                item.Changed -= this.OnItemChanged;
-                this.OnChanged();
-            }
-        }
-
-        public void Clear()
-        {
-            foreach (T item in this.items)
-            {
-                item.Changed -= this.OnItemChanged;
-            }
-            this.items.Clear();
-            this.OnChanged();
         }
 
         public IEnumerator<T> GetEnumerator()
@@ -130,11 +79,6 @@ namespace Infragistics.Win.UltraWinToolbars
         IEnumerator IEnumerable.GetEnumerator()
         {
             return this.items.GetEnumerator();
-        }
-
-        private T Find(string key)
-        {
-            return this.items.Find(delegate(T item) { return item.Key == key; });
         }
 
         private void OnItemChanged(object sender, EventArgs e)

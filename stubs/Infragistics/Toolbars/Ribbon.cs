@@ -9,7 +9,6 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         private readonly RibbonTabCollection tabs = new RibbonTabCollection();
         private RibbonTab selectedTab;
-        private bool visible = true;
 
         internal Ribbon()
         {
@@ -27,15 +26,9 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return this.tabs; }
         }
 
-        public bool Visible
-        {
-            get { return this.visible; }
-            set { this.visible = value; this.OnChanged(); }
-        }
-
         /// <summary>
-        /// The tab whose groups are shown. Until one is selected this is the first tab; setting it
-        /// raises <see cref="UltraToolbarsManager.AfterRibbonTabSelected"/>.
+        /// The tab whose groups are shown. Until the user selects one this is the first tab; a
+        /// change raises <see cref="UltraToolbarsManager.AfterRibbonTabSelected"/>.
         /// </summary>
         public RibbonTab SelectedTab
         {
@@ -47,7 +40,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 }
                 return this.tabs.Count > 0 ? this.tabs[0] : null;
             }
-            set
+            internal set
             {
                 if (value == this.selectedTab)
                 {
@@ -76,25 +69,15 @@ namespace Infragistics.Win.UltraWinToolbars
     public class RibbonTab : KeyedToolbarItem
     {
         private readonly RibbonGroupCollection groups = new RibbonGroupCollection();
-        private string caption;
-
-        public RibbonTab(string key)
-            : this(key, key)
-        {
-        }
 
         public RibbonTab(string key, string caption)
             : base(key)
         {
-            this.caption = caption;
+            this.Caption = caption;
             this.groups.Changed += delegate { this.OnChanged(); };
         }
 
-        public string Caption
-        {
-            get { return this.caption; }
-            set { this.caption = value; this.OnChanged(); }
-        }
+        public string Caption { get; private set; }
 
         public RibbonGroupCollection Groups
         {
@@ -113,14 +96,9 @@ namespace Infragistics.Win.UltraWinToolbars
         private RibbonToolSize preferredToolSize;
 
         public RibbonGroup(string key)
-            : this(key, key)
-        {
-        }
-
-        public RibbonGroup(string key, string caption)
             : base(key)
         {
-            this.caption = caption;
+            this.caption = key;
             this.tools.Changed += delegate { this.OnChanged(); };
         }
 
@@ -147,7 +125,6 @@ namespace Infragistics.Win.UltraWinToolbars
     public enum RibbonToolSize
     {
         Default,
-        Normal,
         Large
     }
 

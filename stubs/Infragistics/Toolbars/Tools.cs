@@ -45,15 +45,11 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         private string caption;
         private string toolTipText;
-        private bool enabled = true;
-        private bool visible = true;
 
         internal SharedProps()
         {
             this.AppearancesLarge = new ToolAppearances();
-            this.AppearancesSmall = new ToolAppearances();
             this.AppearancesLarge.Appearance.Changed += delegate { this.OnChanged(); };
-            this.AppearancesSmall.Appearance.Changed += delegate { this.OnChanged(); };
         }
 
         internal event EventHandler Changed;
@@ -70,23 +66,8 @@ namespace Infragistics.Win.UltraWinToolbars
             set { this.toolTipText = value; this.OnChanged(); }
         }
 
-        public bool Enabled
-        {
-            get { return this.enabled; }
-            set { this.enabled = value; this.OnChanged(); }
-        }
-
-        public bool Visible
-        {
-            get { return this.visible; }
-            set { this.visible = value; this.OnChanged(); }
-        }
-
         /// <summary>Appearance of the tool when shown large (32 pixel image).</summary>
         public ToolAppearances AppearancesLarge { get; private set; }
-
-        /// <summary>Appearance of the tool when shown small (16 pixel image).</summary>
-        public ToolAppearances AppearancesSmall { get; private set; }
 
         private void OnChanged()
         {
@@ -109,7 +90,7 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    /// <summary>Data of the <see cref="ToolBase.ToolClick"/> and <see cref="UltraToolbarsManager.ToolClick"/> events.</summary>
+    /// <summary>Data of the <see cref="ToolBase.ToolClick"/> event.</summary>
     public class ToolClickEventArgs : EventArgs
     {
         public ToolClickEventArgs(ToolBase tool)

@@ -6,13 +6,12 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinToolbars
 {
     /// <summary>
-    /// Owns the ribbon and the root tools, shows the ribbon in <see cref="DockWithinContainer"/>
-    /// and raises the click and tab selection events.
+    /// Owns the ribbon, shows it in <see cref="DockWithinContainer"/> and raises the tab
+    /// selection event.
     /// </summary>
-    public class UltraToolbarsManager : Component, ISupportInitialize
+    public class UltraToolbarsManager : Component
     {
         private readonly Ribbon ribbon = new Ribbon();
-        private readonly ToolsCollection tools = new ToolsCollection();
         private Control dockWithinContainer;
         private RibbonControl ribbonControl;
 
@@ -21,27 +20,12 @@ namespace Infragistics.Win.UltraWinToolbars
             this.ribbon.SelectedTabChanged += this.Ribbon_SelectedTabChanged;
         }
 
-        public UltraToolbarsManager(IContainer container)
-            : this()
-        {
-            container.Add(this);
-        }
-
-        /// <summary>Raised when any tool is clicked, after the tool's own event.</summary>
-        public event ToolClickEventHandler ToolClick;
-
         /// <summary>Raised after the selected tab of the ribbon changed.</summary>
         public event RibbonTabEventHandler AfterRibbonTabSelected;
 
         public Ribbon Ribbon
         {
             get { return this.ribbon; }
-        }
-
-        /// <summary>Every tool of the manager.</summary>
-        public ToolsCollection Tools
-        {
-            get { return this.tools; }
         }
 
         public ToolbarStyle Style { get; set; }
@@ -68,26 +52,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 value.Controls.Add(this.ribbonControl);
                 // Docked before the container's other docked controls, so it keeps the top edge.
                 this.ribbonControl.SendToBack();
-            }
-        }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
-
-        /// <summary>Raises the tool's click event, then the manager's.</summary>
-        internal void PerformToolClick(ToolBase tool)
-        {
-            ToolClickEventArgs e = new ToolClickEventArgs(tool);
-            tool.OnToolClick(e);
-            ToolClickEventHandler handler = this.ToolClick;
-            if (handler != null)
-            {
-                handler(this, e);
             }
         }
 

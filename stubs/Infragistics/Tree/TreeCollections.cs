@@ -24,11 +24,6 @@ namespace Infragistics.Win.UltraWinTree
             get { return this.inner.Count; }
         }
 
-        public UltraTreeNode this[int index]
-        {
-            get { return (UltraTreeNode)this.inner[index]; }
-        }
-
         /// <summary>The child with the key, or null.</summary>
         public UltraTreeNode this[string key]
         {

@@ -45,11 +45,6 @@ namespace Infragistics.Win.UltraWinTree
             this.columnSet = columnSet;
         }
 
-        public int Count
-        {
-            get { return this.columns.Count; }
-        }
-
         public UltraTreeNodeColumn this[int index]
         {
             get { return this.columns[index]; }
@@ -120,7 +115,6 @@ namespace Infragistics.Win.UltraWinTree
     public enum SortType
     {
         Default,
-        None,
         Ascending
     }
 }

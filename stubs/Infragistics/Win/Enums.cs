@@ -13,7 +13,6 @@ namespace Infragistics.Win
     public enum GradientStyle
     {
         Default,
-        None,
         Vertical,
         HorizontalBump
     }
@@ -37,7 +36,6 @@ namespace Infragistics.Win
     public enum TextTrimming
     {
         Default,
-        None,
         EllipsisCharacter
     }
 }

@@ -11,23 +11,17 @@ namespace Infragistics.Win
     {
         private readonly List<UIElement> childElements = new List<UIElement>();
         private readonly object context;
+        private readonly UIElement parent;
 
         /// <param name="context">The object the element shows (an item, a node...), or null.</param>
-        public UIElement(UIElement parent, object context)
+        internal UIElement(UIElement parent, object context)
         {
-            this.Parent = parent;
+            this.parent = parent;
             this.context = context;
             if (parent != null)
             {
                 parent.childElements.Add(this);
             }
-        }
-
-        public UIElement Parent { get; private set; }
-
-        public List<UIElement> ChildElements
-        {
-            get { return this.childElements; }
         }
 
         /// <summary>Bounds of the element in control coordinates.</summary>
@@ -47,7 +41,7 @@ namespace Infragistics.Win
         /// <summary>The nearest context (of this element or its parents) of the given type.</summary>
         public object GetContext(Type type)
         {
-            for (UIElement element = this; element != null; element = element.Parent)
+            for (UIElement element = this; element != null; element = element.parent)
             {
                 if (element.context != null && type.IsInstanceOfType(element.context))
                 {
@@ -79,19 +73,19 @@ namespace Infragistics.Win
     /// <summary>An element that draws an image, at its own size or scaled to <see cref="UIElement.Rect"/>.</summary>
     public class ImageUIElement : UIElement
     {
-        public ImageUIElement(UIElement parent, Image image)
+        internal ImageUIElement(UIElement parent, Image image)
             : base(parent, null)
         {
             this.Image = image;
         }
 
-        public Image Image { get; set; }
+        internal Image Image { get; private set; }
 
         /// <summary>True to stretch the image to the element's rectangle.</summary>
         public bool Scaled { get; set; }
 
         /// <summary>Draws the image: scaled to the rectangle, or at its own size centred in it.</summary>
-        public void Draw(Graphics graphics)
+        internal void Draw(Graphics graphics)
         {
             if (this.Image == null)
             {
