@@ -38,9 +38,9 @@ namespace Renralio.Cab.Shell
             this.AddTool("consoleRibbonTools", "Settings", "Change the settings of the console's modules", Resources.settings32);
             this.AddTool("consoleRibbonTools", "Exit", "Close the console", Resources.exit32);
 
-            this.AddGroup("View", "viewRibbonTools");
-            this.AddTool("viewRibbonTools", "Refresh", "Show the current data again", Resources.refresh32);
-            this.expandCollapseTool = this.AddTool("viewRibbonTools", "Expand/Collapse View", "Hide or show the explorer pane", Resources.collapse_view_16);
+            this.AddGroup("View", "consoleViewRibbonTools");
+            this.AddTool("consoleViewRibbonTools", "Refresh", "Show the current data again", Resources.refresh32);
+            this.expandCollapseTool = this.AddTool("consoleViewRibbonTools", "Expand/Collapse View", "Hide or show the explorer pane", Resources.collapse_view_16);
             this.expandCollapseTool.SharedProps.Caption = "Collapse View";
 
             this.AddGroup("Help", "helpRibbonTools");

@@ -64,7 +64,7 @@ namespace Renralio.Deviceshield.Policies
             }
         }
 
-        public  bool CanRestrict
+        public override bool CanRestrict
         {
             get
             {

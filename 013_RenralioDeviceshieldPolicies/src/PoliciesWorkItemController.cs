@@ -144,9 +144,25 @@ namespace Renralio.Deviceshield.Policies
             return false;
         }
 
-        public void AddRule(String policy, Rule rule)
+        /// <summary>
+        /// Stores a new rule of the named policy. The data layer then raises RuleAdded, which
+        /// refreshes the views. Static, since the rule forms that call it are built without the
+        /// work item; flag 256 stores a rule that can restrict and encrypt.
+        /// </summary>
+        public static void AddRule(String policy, Rule rule)
         {
-            
+            string alias = String.Empty;
+            if (rule is PortRule)
+                alias = ((PortRule)rule).Alias;
+            else if (rule is DeviceRule)
+                alias = ((DeviceRule)rule).Alias;
+            else if (rule is DeviceModelRule)
+                alias = ((DeviceModelRule)rule).Alias;
+            int flags = (rule.CanRestrict || rule.CanEncrypt) ? 256 : 0;
+
+            PoliciesDataAccess da = new PoliciesDataAccess();
+            da.AddRule(EveryonePolicy.Instance.FindPolicy(policy).ID, (int)rule.RuleType, rule.Name, alias, rule.AccessValue,
+                flags, rule.DoEncrypt);
         }
 
         public void DeleteRule()

@@ -127,6 +127,29 @@ namespace Renralio.Deviceshield.Policies
         /// </summary>
         public abstract bool DoEncrypt { get; set;}
 
+        /// <summary>
+        /// The access code stored for the rule's status, read and write, which the decoders below
+        /// read back: 1108 Enabled, 1109 Disabled; Restricted is 1090 with read and write, 1106
+        /// with read only, 1094 with write only and 1110 with neither.
+        /// </summary>
+        public int AccessValue
+        {
+            get
+            {
+                if (this.Status == RuleStatus.Enabled)
+                    return 1108;
+                if (this.Status == RuleStatus.Disabled)
+                    return 1109;
+                if (this.AllowRead && this.AllowWrite)
+                    return 1090;
+                if (this.AllowRead)
+                    return 1106;
+                if (this.AllowWrite)
+                    return 1094;
+                return 1110;
+            }
+        }
+
         #region Protected
         /// <summary>
         /// Maps a stored access code to a status. Only 1108 and 1109 are recognised; any other
