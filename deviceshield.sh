@@ -9,10 +9,12 @@ ROOT=$PWD
 OUT=$ROOT/out
 STATE=$ROOT/.state
 export MONO_IOMAP=all
+# The state folder of the Windows hosts stand-in (stubs/WindowsHost): computers, services, admin shares.
+export WINDOWSHOST_STATE=$STATE/windowshost
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb msitools wixl postgresql"
+PACKAGES="mono-complete xvfb msitools wixl postgresql gcc"
 
 install_missing() {
   local missing=""
@@ -33,8 +35,8 @@ build() {
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
 TEST_STANDINS="start_database"
-CONSOLE_STANDINS="start_database"
-SERVICE_STANDINS="start_database"
+CONSOLE_STANDINS="start_database start_windowshost"
+SERVICE_STANDINS="start_database start_windowshost install_system_service"
 
 start_standins() {
   for s in "$@"; do "$s"; done
@@ -98,6 +100,31 @@ run_tests() {
   fi
   echo "$passed passed, $failed failed"
   [ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]
+}
+
+# The Windows hosts (stubs/WindowsHost): the computers of the network are the folders of
+# $WINDOWSHOST_STATE (domain file, services/, ADMIN$/). The first start makes a small network; this
+# machine's DeviceshieldSystemService runs while the process in .state/service.lock does.
+start_windowshost() {
+  local c host
+  host=$(hostname -s)
+  if [ ! -d "$WINDOWSHOST_STATE" ]; then
+    for c in PC-01:WORKGROUP PC-02:WORKGROUP PC-03:WORKGROUP SALES-01:DEVICESHIELD SALES-02:DEVICESHIELD \
+        SALES-03:DEVICESHIELD SALES-04:DEVICESHIELD; do
+      mkdir -p "$WINDOWSHOST_STATE/${c%%:*}/services" "$WINDOWSHOST_STATE/${c%%:*}/ADMIN\$"
+      echo "${c#*:}" >"$WINDOWSHOST_STATE/${c%%:*}/domain"
+    done
+  fi
+  mkdir -p "$WINDOWSHOST_STATE/$host/services" "$WINDOWSHOST_STATE/$host/ADMIN\$"
+  ln -sfn "$STATE/service.lock" "$WINDOWSHOST_STATE/$host/DeviceshieldSystemService.pid"
+}
+
+# The system service installed in this machine's service control manager, as its installer does.
+install_system_service() {
+  local file
+  file=$WINDOWSHOST_STATE/$(hostname -s)/services/DeviceshieldSystemService
+  [ -f "$file" ] || printf 'DisplayName=DeviceshieldSystemService\nBinaryPath=%s\nType=16\nStartType=2\nErrorControl=1\nAccount=LocalSystem\nStatus=Stopped\n' \
+    "$OUT/DeviceshieldSystemService.exe" >"$file"
 }
 
 case "${1:-}" in
