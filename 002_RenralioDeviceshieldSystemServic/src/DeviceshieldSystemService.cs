@@ -12,7 +12,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 
-using Renralio.Deviceshield.AlertSystem;
+using Renralio.Deviceshield.Alerts;
 using Renralio.Deviceshield.Data;
 using Renralio.HtmlReports;
 
@@ -44,8 +44,11 @@ namespace Renralio.Deviceshield.SystemService
 			log.Source = "DeviceShieldSource";
             log.Log = "DeviceShieldLog";
 
-            log.ModifyOverflowPolicy(OverflowAction.OverwriteAsNeeded, 7);
-            log.MaximumKilobytes = 16384;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                log.ModifyOverflowPolicy(OverflowAction.OverwriteAsNeeded, 7);
+                log.MaximumKilobytes = 16384;
+            }
 
             startupTimer.Elapsed += new ElapsedEventHandler(startupTimer_Elapsed);
             startupTimer.Interval = 1000;
@@ -57,7 +60,7 @@ namespace Renralio.Deviceshield.SystemService
         protected override void OnStart(string[] args)
         {
             Process proc = Process.GetCurrentProcess();
-            Directory.SetCurrentDirectory(proc.MainModule.FileName.Substring(0, proc.MainModule.FileName.LastIndexOf("\\")));
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(DeviceshieldSystemService).Assembly.Location));
 
             startupTimer.Start();
             return;

@@ -110,6 +110,9 @@ namespace Renralio.Deviceshield.SystemService
                 testMsg.Subject = subject;
                 testMsg.Body = body;
                 testMsg.IsBodyHtml = true;
+                // Mono sends an ASCII body unencoded, in lines longer than SMTP allows; as UTF-8 it goes as base64
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    testMsg.BodyEncoding = System.Text.Encoding.UTF8;
 
                 // Create the SmtpClient, providing it with the Server and Port
                 SmtpClient client = new SmtpClient(Server, PortNumber);
