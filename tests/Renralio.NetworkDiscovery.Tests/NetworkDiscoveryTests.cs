@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Threading;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
@@ -70,6 +71,42 @@ namespace Renralio.NetworkDiscovery.Tests
             List<string> pairs = computers.ConvertAll(delegate(string[] c) { return string.Join("\\", c); });
             pairs.Sort(StringComparer.Ordinal);
             return string.Join(" ", pairs);
+        }
+
+        [Fact]
+        public void NetbiosDiscoveryListsTheBrowsersComputersUnderTheirDomains()
+        {
+            // The network of the Windows hosts stand-in: one folder per computer with its domain.
+            string network = Path.Combine(Path.GetTempPath(), "discovery-" + Guid.NewGuid().ToString("N"));
+            foreach (string computer in new string[] { "PC-01:", "SALES-01:DEVICESHIELD", "SALES-02:DEVICESHIELD" })
+            {
+                string[] parts = computer.Split(':');
+                Directory.CreateDirectory(Path.Combine(network, parts[0]));
+                if (parts[1] != "")
+                {
+                    File.WriteAllText(Path.Combine(network, parts[0], "domain"), parts[1] + "\n");
+                }
+            }
+            string state = Environment.GetEnvironmentVariable("WINDOWSHOST_STATE");
+            Environment.SetEnvironmentVariable("WINDOWSHOST_STATE", network);
+            try
+            {
+                List<string[]> computers = Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunNetbiosNetworkDiscovery(); });
+
+                // This machine is always on the stand-in's network, in the workgroup.
+                Assert.Equal(Pairs(new List<string[]>
+                {
+                    new string[] { "PC-01", "WORKGROUP" },
+                    new string[] { "SALES-01", "DEVICESHIELD" },
+                    new string[] { "SALES-02", "DEVICESHIELD" },
+                    new string[] { Environment.MachineName, "WORKGROUP" }
+                }), Pairs(computers));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WINDOWSHOST_STATE", state);
+                Directory.Delete(network, true);
+            }
         }
 
         [Fact]
