@@ -14,7 +14,7 @@ export WINDOWSHOST_STATE=$STATE/windowshost
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb msitools wixl postgresql gcc"
+PACKAGES="mono-complete xvfb msitools wixl postgresql slapd python3-aiosmtpd gcc"
 
 install_missing() {
   local missing=""
@@ -23,6 +23,7 @@ install_missing() {
   done
   if [ -n "$missing" ]; then
     echo "Installing:$missing"
+    echo 'slapd slapd/no_configuration boolean true' | debconf-set-selections
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
   fi
@@ -34,9 +35,9 @@ build() {
 }
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
-TEST_STANDINS="start_database"
+TEST_STANDINS="start_database start_directory"
 CONSOLE_STANDINS="start_database start_windowshost"
-SERVICE_STANDINS="start_database start_windowshost install_system_service"
+SERVICE_STANDINS="start_database start_directory start_smtp start_windowshost install_system_service"
 
 start_standins() {
   for s in "$@"; do "$s"; done
@@ -127,6 +128,74 @@ install_system_service() {
     "$OUT/DeviceshieldSystemService.exe" >"$file"
 }
 
+# The directory (stands in for Active Directory): Debian's slapd on 127.0.0.1:38900 serving
+# stubs/Directory/deviceshield.ldif under dc=deviceshield,dc=example, loaded afresh on each start.
+DIR_PORT=38900
+start_directory() {
+  local d=$STATE/directory
+  if ! (exec 3<>/dev/tcp/127.0.0.1/$DIR_PORT) 2>/dev/null; then
+    rm -rf "$d"
+    mkdir -p "$d/ldap"
+    sed "s#@STATE@#$d#g" stubs/Directory/slapd.conf >"$d/slapd.conf"
+    slapadd -q -f "$d/slapd.conf" -l stubs/Directory/deviceshield.ldif
+    slapd -f "$d/slapd.conf" -h "ldap://127.0.0.1:$DIR_PORT/"
+    wait_port $DIR_PORT "slapd did not start"
+  fi
+}
+
+# The SMTP server: Debian's python3-aiosmtpd on 127.0.0.1:2525, appending every mail it gets to
+# .state/mails.txt.
+SMTP_PORT=2525
+start_smtp() {
+  if ! (exec 3<>/dev/tcp/127.0.0.1/$SMTP_PORT) 2>/dev/null; then
+    nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:$SMTP_PORT </dev/null >>"$STATE/mails.txt" 2>&1 &
+    wait_port $SMTP_PORT "The SMTP stand-in did not start"
+  fi
+}
+
+wait_port() {
+  for _ in $(seq 60); do
+    (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null && return 0
+    sleep 0.5
+  done
+  echo "$2" >&2
+  return 1
+}
+
+# The system service under mono-service in out/, its settings in the database pointing at the
+# stand-ins on this machine; the event log is a folder of entry files under .state/eventlog.
+run_service() {
+  local pgbin setting pid
+  pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -n 1)
+  for setting in MailServer=127.0.0.1 MailPort=$SMTP_PORT MailAddress=admin@deviceshield.example \
+      MailRequiresAuthentication=False LdapPath=LDAP://127.0.0.1:$DIR_PORT/dc=deviceshield,dc=example; do
+    "$pgbin/psql" -h 127.0.0.1 -p $PG_PORT -U postgres -d deviceshield -q -v ON_ERROR_STOP=1 \
+      -v name="${setting%%=*}" -v value="${setting#*=}" >/dev/null <<<"SELECT settings_SetSetting(:'name', :'value');"
+  done
+  if [ -f "$STATE/service.lock" ] && kill -0 "$(cat "$STATE/service.lock")" 2>/dev/null; then
+    kill "$(cat "$STATE/service.lock")"
+    sleep 2
+  fi
+  rm -f "$STATE/service.lock"
+  mkdir -p "$STATE/eventlog"
+  touch "$STATE/service.starting"
+  MONO_EVENTLOG_TYPE=local:$STATE/eventlog mono-service -d:"$OUT" -l:"$STATE/service.lock" \
+    DeviceshieldSystemService.exe
+  for _ in $(seq 120); do
+    find "$STATE/eventlog/DeviceShieldLog" -name '*.log' -newer "$STATE/service.starting" \
+      -exec grep -l "sucessfully started" {} + 2>/dev/null | grep -q . && break
+    sleep 0.5
+  done
+  pid=$(cat "$STATE/service.lock")
+  echo "DeviceshieldSystemService runs (pid $pid); clients connect to port" \
+    "$("$pgbin/psql" -h 127.0.0.1 -p $PG_PORT -U postgres -d deviceshield -tA -c "SELECT _value FROM settings WHERE _name = 'ServerPort'")."
+  echo "Event log entries: $STATE/eventlog/DeviceShieldLog/*.log (one file per entry)"
+  echo "Mails: $STATE/mails.txt"
+  echo "Ctrl-C stops the service."
+  trap 'kill $pid 2>/dev/null' INT TERM
+  while kill -0 "$pid" 2>/dev/null; do sleep 1; done
+}
+
 case "${1:-}" in
   test)
     install_missing
@@ -145,6 +214,7 @@ case "${1:-}" in
     install_missing
     build
     start_standins $SERVICE_STANDINS
+    run_service
     ;;
   *)
     echo "usage: $0 test|console|service" >&2

@@ -266,7 +266,7 @@ namespace Renralio.Deviceshield.Reporting
 
                 // Re-populate the list and select the new report.
                 Initialize();
-                if (wizard.ReportName != null || wizard.ReportName != "")
+                if (wizard.ReportName != null && wizard.ReportName != "")
                     customComboBox.Text = wizard.ReportName;
             }
         }

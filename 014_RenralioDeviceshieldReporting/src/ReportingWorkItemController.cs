@@ -112,9 +112,8 @@ namespace Renralio.Deviceshield.Reporting
                 return;
             }
 
-            // The chart view is taken from the work item's current tab view rather than looked up
-            // in Items.
-            ChartReportingTabView chartReportingTabView = WorkItem.TabView as ChartReportingTabView;
+            // The chart view is the work item's main tab view; the current tab view may be the grid.
+            ChartReportingTabView chartReportingTabView = WorkItem.Items["MainTabView"] as ChartReportingTabView;
 
             // Initialize the report
             // NOTE: this does not call show, that must happen after the view is set in the container
@@ -135,7 +134,7 @@ namespace Renralio.Deviceshield.Reporting
                 return;
             }
 
-            ChartReportingTabView chartReportingTabView = WorkItem.TabView as ChartReportingTabView;
+            ChartReportingTabView chartReportingTabView = WorkItem.Items["MainTabView"] as ChartReportingTabView;
 
             // Initialize the report
             // NOTE: this does not call show, that must happen after the view is set in the container
@@ -149,7 +148,7 @@ namespace Renralio.Deviceshield.Reporting
         #region All Report
         public void ShowAllReport(DateTime start, DateTime end)
         {
-            ChartReportingTabView chartReportingTabView = WorkItem.TabView as ChartReportingTabView;
+            ChartReportingTabView chartReportingTabView = WorkItem.Items["MainTabView"] as ChartReportingTabView;
 
             // Initialize the report
             // NOTE: this does not call show, that must happen after the view is set in the container

@@ -45,6 +45,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         private string caption;
         private string toolTipText;
+        private bool enabled = true;
 
         internal SharedProps()
         {
@@ -64,6 +65,20 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get { return this.toolTipText; }
             set { this.toolTipText = value; this.OnChanged(); }
+        }
+
+        /// <summary>False greys the tool out and ignores its clicks.</summary>
+        public bool Enabled
+        {
+            get { return this.enabled; }
+            set
+            {
+                if (this.enabled != value)
+                {
+                    this.enabled = value;
+                    this.OnChanged();
+                }
+            }
         }
 
         /// <summary>Appearance of the tool when shown large (32 pixel image).</summary>
