@@ -14,7 +14,7 @@ export WINDOWSHOST_STATE=$STATE/windowshost
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb msitools wixl postgresql slapd python3-aiosmtpd gcc"
+PACKAGES="mono-complete xvfb msitools wixl postgresql slapd python3-aiosmtpd gcc cups"
 
 install_missing() {
   local missing=""
@@ -36,7 +36,7 @@ build() {
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
 TEST_STANDINS="start_database start_directory"
-CONSOLE_STANDINS="start_database start_windowshost"
+CONSOLE_STANDINS="start_database start_windowshost start_printer"
 SERVICE_STANDINS="start_database start_directory start_smtp start_windowshost install_system_service"
 
 start_standins() {
@@ -101,31 +101,6 @@ run_tests() {
   fi
   echo "$passed passed, $failed failed"
   [ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]
-}
-
-# The Windows hosts (stubs/WindowsHost): the computers of the network are the folders of
-# $WINDOWSHOST_STATE (domain file, services/, ADMIN$/). The first start makes a small network; this
-# machine's DeviceshieldSystemService runs while the process in .state/service.lock does.
-start_windowshost() {
-  local c host
-  host=$(hostname -s)
-  if [ ! -d "$WINDOWSHOST_STATE" ]; then
-    for c in PC-01:WORKGROUP PC-02:WORKGROUP PC-03:WORKGROUP SALES-01:DEVICESHIELD SALES-02:DEVICESHIELD \
-        SALES-03:DEVICESHIELD SALES-04:DEVICESHIELD; do
-      mkdir -p "$WINDOWSHOST_STATE/${c%%:*}/services" "$WINDOWSHOST_STATE/${c%%:*}/ADMIN\$"
-      echo "${c#*:}" >"$WINDOWSHOST_STATE/${c%%:*}/domain"
-    done
-  fi
-  mkdir -p "$WINDOWSHOST_STATE/$host/services" "$WINDOWSHOST_STATE/$host/ADMIN\$"
-  ln -sfn "$STATE/service.lock" "$WINDOWSHOST_STATE/$host/DeviceshieldSystemService.pid"
-}
-
-# The system service installed in this machine's service control manager, as its installer does.
-install_system_service() {
-  local file
-  file=$WINDOWSHOST_STATE/$(hostname -s)/services/DeviceshieldSystemService
-  [ -f "$file" ] || printf 'DisplayName=DeviceshieldSystemService\nBinaryPath=%s\nType=16\nStartType=2\nErrorControl=1\nAccount=LocalSystem\nStatus=Stopped\n' \
-    "$OUT/DeviceshieldSystemService.exe" >"$file"
 }
 
 # The directory (stands in for Active Directory): Debian's slapd on 127.0.0.1:38900 serving
@@ -194,6 +169,58 @@ run_service() {
   echo "Ctrl-C stops the service."
   trap 'kill $pid 2>/dev/null' INT TERM
   while kill -0 "$pid" 2>/dev/null; do sleep 1; done
+}
+
+# The Windows hosts (stubs/WindowsHost): the computers of the network are the folders of
+# $WINDOWSHOST_STATE (domain file, services/, ADMIN$/). The first start makes a small network; this
+# machine's DeviceshieldSystemService runs while the process in .state/service.lock does.
+start_windowshost() {
+  local c host
+  host=$(hostname -s)
+  if [ ! -d "$WINDOWSHOST_STATE" ]; then
+    for c in PC-01:WORKGROUP PC-02:WORKGROUP PC-03:WORKGROUP SALES-01:DEVICESHIELD SALES-02:DEVICESHIELD \
+        SALES-03:DEVICESHIELD SALES-04:DEVICESHIELD; do
+      mkdir -p "$WINDOWSHOST_STATE/${c%%:*}/services" "$WINDOWSHOST_STATE/${c%%:*}/ADMIN\$"
+      echo "${c#*:}" >"$WINDOWSHOST_STATE/${c%%:*}/domain"
+    done
+  fi
+  mkdir -p "$WINDOWSHOST_STATE/$host/services" "$WINDOWSHOST_STATE/$host/ADMIN\$"
+  ln -sfn "$STATE/service.lock" "$WINDOWSHOST_STATE/$host/DeviceshieldSystemService.pid"
+}
+
+# The printer (Mono's print preview needs an installed printer): Debian's cupsd with its own
+# configuration in .state/cups on 127.0.0.1:6310 (CUPS_SERVER), one queue "Printer" that writes
+# each job to .state/cups/printed/printed.ps.
+PRINT_PORT=6310
+start_printer() {
+  local c=$STATE/cups
+  export CUPS_SERVER=127.0.0.1:$PRINT_PORT
+  if ! (exec 3<>/dev/tcp/127.0.0.1/$PRINT_PORT) 2>/dev/null; then
+    rm -rf "$c"
+    mkdir -p "$c/spool/tmp" "$c/cache" "$c/state" "$c/printed"
+    chmod 0777 "$c/printed"
+    printf '%s\n' "ServerRoot $c" "RequestRoot $c/spool" "TempDir $c/spool/tmp" "CacheDir $c/cache" \
+      "StateDir $c/state" "ErrorLog $c/error_log" "AccessLog $c/access_log" "PageLog $c/page_log" \
+      "ServerBin /usr/lib/cups" "DataDir /usr/share/cups" "FileDevice Yes" "SystemGroup root" >"$c/cups-files.conf"
+    printf '%s\n' "Listen 127.0.0.1:$PRINT_PORT" "DefaultAuthType None" "WebInterface No" \
+      "<Location />" "Order allow,deny" "Allow 127.0.0.1" "</Location>" \
+      "<Policy default>" "<Limit All>" "Order allow,deny" "Allow 127.0.0.1" "</Limit>" "</Policy>" >"$c/cupsd.conf"
+    cupsd -c "$c/cupsd.conf" -s "$c/cups-files.conf"
+    for _ in $(seq 60); do
+      (exec 3<>/dev/tcp/127.0.0.1/$PRINT_PORT) 2>/dev/null && break
+      sleep 0.5
+    done
+    lpadmin -p Printer -E -v "file://$c/printed/printed.ps"
+    lpadmin -d Printer
+  fi
+}
+
+# The system service installed in this machine's service control manager, as its installer does.
+install_system_service() {
+  local file
+  file=$WINDOWSHOST_STATE/$(hostname -s)/services/DeviceshieldSystemService
+  [ -f "$file" ] || printf 'DisplayName=DeviceshieldSystemService\nBinaryPath=%s\nType=16\nStartType=2\nErrorControl=1\nAccount=LocalSystem\nStatus=Stopped\n' \
+    "$OUT/DeviceshieldSystemService.exe" >"$file"
 }
 
 case "${1:-}" in
