@@ -511,7 +511,7 @@ namespace Renralio.Deviceshield.Deployment
 
                     if (result == DialogResult.Retry)
                     {
-                        GenerateClientMsi(path);
+                        return GenerateClientMsi(path);
                     }
                     else
                     {
@@ -519,8 +519,8 @@ namespace Renralio.Deviceshield.Deployment
                     }
                 }
 
-                // Launch explorer
-                System.Diagnostics.Process.Start(path);
+                // Launch explorer; where no program opens folders, the package is made all the same.
+                try { System.Diagnostics.Process.Start(path); } catch (System.ComponentModel.Win32Exception) { }
             }
             else
             {

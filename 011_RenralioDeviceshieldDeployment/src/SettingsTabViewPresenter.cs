@@ -30,6 +30,7 @@ namespace Renralio.Deviceshield.Deployment
 
             SettingsDataAccess oSettings = new SettingsDataAccess();
             string SettingValue = oSettings.GetSetting("PROTECT", false);
+            tabView.EnableTamperProtection = SettingValue != "2";
         }
 
         /// <summary>
