@@ -45,7 +45,7 @@ namespace Renralio.Deviceshield.Deployment
             this.authenticationGroupBox.Controls.Add(this.passwordTextBox);
             this.authenticationGroupBox.Location = new System.Drawing.Point(8, 8);
             this.authenticationGroupBox.Name = "authenticationGroupBox";
-            this.authenticationGroupBox.Size = new System.Drawing.Size(448, 176);
+            this.authenticationGroupBox.Size = new System.Drawing.Size(436, 176);
             this.authenticationGroupBox.TabIndex = 0;
             this.authenticationGroupBox.TabStop = false;
             this.authenticationGroupBox.Text = "Remote Authentication";
@@ -99,9 +99,9 @@ namespace Renralio.Deviceshield.Deployment
             // userTextBox
             // 
             this.userTextBox.Enabled = false;
-            this.userTextBox.Location = new System.Drawing.Point(210, 85);
+            this.userTextBox.Location = new System.Drawing.Point(200, 85);
             this.userTextBox.Name = "userTextBox";
-            this.userTextBox.Size = new System.Drawing.Size(220, 20);
+            this.userTextBox.Size = new System.Drawing.Size(190, 20);
             this.userTextBox.TabIndex = 5;
             // 
             // passwordLabel
@@ -116,10 +116,10 @@ namespace Renralio.Deviceshield.Deployment
             // passwordTextBox
             // 
             this.passwordTextBox.Enabled = false;
-            this.passwordTextBox.Location = new System.Drawing.Point(210, 117);
+            this.passwordTextBox.Location = new System.Drawing.Point(200, 117);
             this.passwordTextBox.Name = "passwordTextBox";
             this.passwordTextBox.PasswordChar = '*';
-            this.passwordTextBox.Size = new System.Drawing.Size(220, 20);
+            this.passwordTextBox.Size = new System.Drawing.Size(190, 20);
             this.passwordTextBox.TabIndex = 7;
             // 
             // tamperGroupBox
@@ -127,7 +127,7 @@ namespace Renralio.Deviceshield.Deployment
             this.tamperGroupBox.Controls.Add(this.tamperCheckBox);
             this.tamperGroupBox.Location = new System.Drawing.Point(8, 192);
             this.tamperGroupBox.Name = "tamperGroupBox";
-            this.tamperGroupBox.Size = new System.Drawing.Size(448, 56);
+            this.tamperGroupBox.Size = new System.Drawing.Size(436, 56);
             this.tamperGroupBox.TabIndex = 1;
             this.tamperGroupBox.TabStop = false;
             this.tamperGroupBox.Text = "Tamper Protection";
@@ -148,7 +148,7 @@ namespace Renralio.Deviceshield.Deployment
             this.Controls.Add(this.authenticationGroupBox);
             this.Controls.Add(this.tamperGroupBox);
             this.Name = "SettingsTabView";
-            this.Size = new System.Drawing.Size(464, 256);
+            this.Size = new System.Drawing.Size(452, 256);
             this.authenticationGroupBox.ResumeLayout(false);
             this.authenticationGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.keyPictureBox)).EndInit();
