@@ -315,9 +315,10 @@ namespace Renralio.Deviceshield.Overview
                     else return false;
                 }
 
-                // Opens the destination folder only after both the copy and the stamping
-                // succeeded.
-                Process.Start(path);
+                // Opens the destination folder in Explorer only after both the copy and the
+                // stamping succeeded.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    Process.Start(path);
             }
             else
             {
