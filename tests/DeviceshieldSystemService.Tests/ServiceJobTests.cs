@@ -44,8 +44,7 @@ namespace Renralio.Deviceshield.SystemService.Tests
         public void HistoryRecordFromAClientIsStoredAndTripsASingleOperationAlertMail()
         {
             AddAlert(AlertType.FileSizeUpExceeded, AlertScope.EntireNetwork, "", "1048576");
-            TcpController controller = new TcpController();
-            controller.Start();
+            TcpController controller = StartController();
             try
             {
                 using (Client client = new Client(ClientPort))
@@ -78,8 +77,7 @@ namespace Renralio.Deviceshield.SystemService.Tests
             int staff = AddPolicy(policies, "Staff", 0, true, ".avi");
             int engineering = AddPolicy(policies, "Engineering", staff, true, ".mp3");
             int own = AddPolicy(policies, this.User, engineering, false, ".exe");
-            TcpController controller = new TcpController();
-            controller.Start();
+            TcpController controller = StartController();
             try
             {
                 using (Client client = new Client(ClientPort))
@@ -107,8 +105,7 @@ namespace Renralio.Deviceshield.SystemService.Tests
         [Fact]
         public void StopAndRemoveRequestsReachTheConnectedClientThroughTheRemotedController()
         {
-            TcpController controller = new TcpController();
-            controller.Start();
+            TcpController controller = StartController();
             TcpChannel channel = new TcpChannel(ClientPort + 1);
             ChannelServices.RegisterChannel(channel, false);
             RemotingServices.Marshal(controller, "DeviceshieldSystemService");

@@ -48,8 +48,27 @@ namespace Renralio.Deviceshield.SystemService.Tests
             settings.SetSetting("MailAddress", "alerts@deviceshield.example", false);
             settings.SetSetting("MailRequiresAuthentication", "False", false);
             settings.SetSetting("LdapPath", "LDAP://127.0.0.1:38900/dc=deviceshield,dc=example", false);
-            settings.SetSetting("ServerPort", port.ToString(), false);
             return port;
+        }
+
+        /// <summary>
+        /// A client server started on the free port; the ServerPort setting is put back after.
+        /// </summary>
+        protected static TcpController StartController()
+        {
+            SettingsDataAccess settings = new SettingsDataAccess();
+            string serverPort = settings.GetSetting("ServerPort", false);
+            settings.SetSetting("ServerPort", ClientPort.ToString(), false);
+            TcpController controller = new TcpController();
+            try
+            {
+                controller.Start();
+            }
+            finally
+            {
+                settings.SetSetting("ServerPort", serverPort, false);
+            }
+            return controller;
         }
 
         protected static string Sql(string batch)
