@@ -14,7 +14,7 @@ export WINDOWSHOST_STATE=$STATE/windowshost
 mkdir -p "$STATE"
 
 # Debian packages the commands need; a later part adds its own here.
-PACKAGES="mono-complete xvfb msitools wixl postgresql slapd python3-aiosmtpd gcc cups"
+PACKAGES="mono-complete xvfb msitools wixl postgresql slapd python3-aiosmtpd gcc cups python3"
 
 install_missing() {
   local missing=""
@@ -36,7 +36,7 @@ build() {
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
 TEST_STANDINS="start_database start_directory"
-CONSOLE_STANDINS="start_database start_windowshost start_printer"
+CONSOLE_STANDINS="start_database start_windowshost start_printer start_wanip"
 SERVICE_STANDINS="start_database start_directory start_smtp start_windowshost install_system_service"
 
 start_standins() {
@@ -126,6 +126,17 @@ start_smtp() {
     nohup /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:$SMTP_PORT </dev/null >>"$STATE/mails.txt" 2>&1 &
     wait_port $SMTP_PORT "The SMTP stand-in did not start"
   fi
+}
+
+# The vendor's web page http://www.vendor.example/ip.asp (stubs/WanIp: Debian's python3 on
+# 127.0.0.1:8089), which answers with the caller's address; the console reaches it as its HTTP proxy.
+WANIP_PORT=8089
+start_wanip() {
+  if ! (exec 3<>/dev/tcp/127.0.0.1/$WANIP_PORT) 2>/dev/null; then
+    nohup /usr/bin/python3 stubs/WanIp/ip_asp.py $WANIP_PORT </dev/null >>"$STATE/wanip.log" 2>&1 &
+    wait_port $WANIP_PORT "The WAN address stand-in did not start"
+  fi
+  export http_proxy=http://127.0.0.1:$WANIP_PORT
 }
 
 wait_port() {
@@ -228,6 +239,8 @@ case "${1:-}" in
     install_missing
     build
     start_standins $TEST_STANDINS
+    # The tests change the data; the next start of the database loads it afresh.
+    trap 'rm -f "$STATE/pg/sql.sha1"' EXIT
     run_tests
     ;;
   console)
