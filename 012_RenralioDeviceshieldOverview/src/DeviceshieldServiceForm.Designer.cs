@@ -91,9 +91,9 @@ namespace Renralio.Deviceshield.Overview
             // 
             // statusLabel
             // 
+            this.statusLabel.AutoSize = true;
             this.statusLabel.Location = new System.Drawing.Point(120, 24);
             this.statusLabel.Name = "statusLabel";
-            this.statusLabel.Size = new System.Drawing.Size(150, 13);
             this.statusLabel.Text = "";
             // 
             // versionCaptionLabel
@@ -105,9 +105,9 @@ namespace Renralio.Deviceshield.Overview
             // 
             // versionLabel
             // 
+            this.versionLabel.AutoSize = true;
             this.versionLabel.Location = new System.Drawing.Point(120, 50);
             this.versionLabel.Name = "versionLabel";
-            this.versionLabel.Size = new System.Drawing.Size(150, 13);
             this.versionLabel.Text = "";
             // 
             // installButton
@@ -129,9 +129,9 @@ namespace Renralio.Deviceshield.Overview
             // 
             // serverNameLabel
             // 
+            this.serverNameLabel.AutoSize = true;
             this.serverNameLabel.Location = new System.Drawing.Point(120, 24);
             this.serverNameLabel.Name = "serverNameLabel";
-            this.serverNameLabel.Size = new System.Drawing.Size(265, 13);
             this.serverNameLabel.Text = "";
             // 
             // serverPortCaptionLabel
@@ -143,9 +143,9 @@ namespace Renralio.Deviceshield.Overview
             // 
             // serverPortLabel
             // 
+            this.serverPortLabel.AutoSize = true;
             this.serverPortLabel.Location = new System.Drawing.Point(120, 48);
             this.serverPortLabel.Name = "serverPortLabel";
-            this.serverPortLabel.Size = new System.Drawing.Size(265, 13);
             this.serverPortLabel.Text = "";
             // 
             // wanAddressCaptionLabel
@@ -157,9 +157,9 @@ namespace Renralio.Deviceshield.Overview
             // 
             // wanAddressLabel
             // 
+            this.wanAddressLabel.AutoSize = true;
             this.wanAddressLabel.Location = new System.Drawing.Point(120, 72);
             this.wanAddressLabel.Name = "wanAddressLabel";
-            this.wanAddressLabel.Size = new System.Drawing.Size(265, 13);
             this.wanAddressLabel.Text = "";
             // 
             // userNameLabel
