@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraGauge.Resources;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinExplorerBar;
