@@ -1,32 +1,61 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
-using Microsoft.Practices.CompositeUI.EventBroker;
+using Microsoft.Practices.CompositeUI.UIElements;
 using Microsoft.Practices.CompositeUI.Utility;
+using Renralio.Cab.Shell;
+using Renralio.Deviceshield.Data;
+using Renralio.Deviceshield.Deployment;
 using Renralio.NetworkDiscovery;
 using Xunit;
 
 namespace Renralio.NetworkDiscovery.Tests
 {
     /// <summary>
-    /// Each way of discovery through the controller, as the Setup Wizard runs it: the module is
-    /// loaded into a root work item, the wizard's handler and a global subscriber of the topic
-    /// each receive the one completion.
+    /// The console with the Deployment and network discovery modules, built once: the data
+    /// layer's event broker keeps the Deployment module's handlers for the life of the process.
     /// </summary>
-    public class NetworkDiscoveryTests
+    public class ConsoleFixture : IDisposable
     {
-        /// <summary>Receives the topic in another part of the work item tree.</summary>
-        public class TopicSubscriber
-        {
-            public int Count;
+        public readonly WorkItem Root = new WorkItem();
+        public readonly ShellForm Shell;
 
-            [EventSubscription("event://NetworkDiscovery/NetworkDiscoveryComplete")]
-            public void NetworkDiscoveryCompleteHandler(object sender, DataEventArgs<List<string[]>> e)
+        public ConsoleFixture()
+        {
+            this.Root.Services.Add(new UIElementAdapterFactoryCatalog());
+            this.Shell = this.Root.Items.AddNew<ShellForm>("Shell");
+            this.Root.Items.AddNew<DeploymentModuleInit>("DeploymentModuleInit").Load();
+            this.Root.Items.AddNew<NetworkDiscoveryModuleInit>("NetworkDiscoveryModuleInit").Load();
+        }
+
+        public void Dispose()
+        {
+            this.Shell.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Each way of discovery through the controller, as the Setup Wizard runs it: the completion
+    /// comes once to the wizard's handler, and the Deployment module stores what it carries.
+    /// </summary>
+    public class NetworkDiscoveryTests : IClassFixture<ConsoleFixture>
+    {
+        private readonly ConsoleFixture console;
+
+        public NetworkDiscoveryTests(ConsoleFixture console)
+        {
+            this.console = console;
+            using (SqlConnection conn = new SqlConnection(DeviceshieldConnection.Instance.ConnectionString))
             {
-                this.Count++;
+                conn.Open();
+                new SqlCommand("TRUNCATE pc RESTART IDENTITY", conn).ExecuteNonQuery();
             }
         }
 
@@ -38,32 +67,73 @@ namespace Renralio.NetworkDiscovery.Tests
         }
 
         /// <summary>
-        /// Loads the module as the shell does, runs one discovery as the wizard does and returns
-        /// what the completion carried; the wizard's handler and the topic's subscriber each got
-        /// it once.
+        /// Runs one discovery as the wizard does, pumping the UI thread as the console does until
+        /// it completes, and returns what the completion carried after checking that it came once
+        /// without an error message and that the Deployment module stored it.
         /// </summary>
-        private static List<string[]> Discover(Action<NetworkDiscoveryWorkItemController> run)
+        private List<string[]> Discover(Action<NetworkDiscoveryWorkItemController> run)
         {
-            WorkItem root = new WorkItem();
-            TopicSubscriber subscriber = root.Items.AddNew<TopicSubscriber>("Subscriber");
-            root.Items.AddNew<NetworkDiscoveryModuleInit>("ModuleInit").Load();
-            NetworkDiscoveryWorkItem workItem = (NetworkDiscoveryWorkItem)root.WorkItems.FindByType(typeof(NetworkDiscoveryWorkItem))[0];
+            NetworkDiscoveryWorkItem workItem = (NetworkDiscoveryWorkItem)this.console.Root.WorkItems.FindByType(typeof(NetworkDiscoveryWorkItem))[0];
             NetworkDiscoveryWorkItemController controller = (NetworkDiscoveryWorkItemController)workItem.Controller;
-
             List<List<string[]>> completions = new List<List<string[]>>();
-            ManualResetEvent completed = new ManualResetEvent(false);
-            controller.NetworkDiscoveryComplete += delegate(object sender, DataEventArgs<List<string[]>> e)
+            EventHandler<DataEventArgs<List<string[]>>> handler = delegate(object sender, DataEventArgs<List<string[]>> e)
             {
                 completions.Add(e.Data);
-                completed.Set();
             };
+            controller.NetworkDiscoveryComplete += handler;
             controller.ActivateWorkItem();
             run(controller);
 
-            Assert.True(completed.WaitOne(20000), "discovery did not complete");
+            // A message box (an error) is closed and its caption kept, so that it fails the test.
+            List<string> messages = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (form.Modal && form.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add(form.Text);
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                DateTime giveUp = DateTime.Now.AddSeconds(20);
+                while (completions.Count == 0 && DateTime.Now < giveUp)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            controller.NetworkDiscoveryComplete -= handler;
+
+            Assert.Empty(messages);
             Assert.Single(completions);
-            Assert.Equal(1, subscriber.Count);
+            List<string[]> found = completions[0].ConvertAll(delegate(string[] c) { return new string[] { c[0].ToUpper(), c[1].ToUpper() }; });
+            Assert.Equal(Pairs(found), Pairs(StoredComputers()));
             return completions[0];
+        }
+
+        /// <summary>
+        /// The PC table's computers, each with the name of its domain.
+        /// </summary>
+        private static List<string[]> StoredComputers()
+        {
+            DeploymentDataAccess deployment = new DeploymentDataAccess();
+            Dictionary<int, string> domains = new Dictionary<int, string>();
+            foreach (DataRow group in deployment.GetGroups().Rows)
+            {
+                domains[Convert.ToInt32(group["_ID"])] = Convert.ToString(group["_NAME"]);
+            }
+            List<string[]> computers = new List<string[]>();
+            foreach (DataRow computer in deployment.GetComputers().Rows)
+            {
+                computers.Add(new string[] { Convert.ToString(computer["_NAME"]), domains[Convert.ToInt32(computer["_PARENT"])] });
+            }
+            return computers;
         }
 
         private static string Pairs(List<string[]> computers)
@@ -91,7 +161,7 @@ namespace Renralio.NetworkDiscovery.Tests
             Environment.SetEnvironmentVariable("WINDOWSHOST_STATE", network);
             try
             {
-                List<string[]> computers = Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunNetbiosNetworkDiscovery(); });
+                List<string[]> computers = this.Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunNetbiosNetworkDiscovery(); });
 
                 // This machine is always on the stand-in's network, in the workgroup.
                 Assert.Equal(Pairs(new List<string[]>
@@ -112,7 +182,7 @@ namespace Renralio.NetworkDiscovery.Tests
         [Fact]
         public void ActiveDirectoryDiscoveryListsTheDirectorysComputersUnderTheirDomain()
         {
-            List<string[]> computers = Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunAdNetworkDiscovery(); });
+            List<string[]> computers = this.Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunAdNetworkDiscovery(); });
 
             Assert.Equal(@"ENG01\deviceshield FINANCE37\deviceshield RECEPTION\deviceshield", Pairs(computers));
         }
@@ -123,7 +193,7 @@ namespace Renralio.NetworkDiscovery.Tests
             SetSetting("TcpipStartAddress", "127.0.0.1");
             SetSetting("TcpipEndAddress", "127.0.0.2");
 
-            List<string[]> computers = Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunTcpipNetworkDiscovery(); });
+            List<string[]> computers = this.Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunTcpipNetworkDiscovery(); });
 
             Assert.Equal(@"127.0.0.2\WORKGROUP localhost\WORKGROUP", Pairs(computers));
         }
@@ -134,7 +204,7 @@ namespace Renralio.NetworkDiscovery.Tests
             SetSetting("TcpipStartAddress", "0.0.0.1");
             SetSetting("TcpipEndAddress", "0.0.0.2");
 
-            List<string[]> computers = Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunTcpipNetworkDiscovery(); });
+            List<string[]> computers = this.Discover(delegate(NetworkDiscoveryWorkItemController c) { c.RunTcpipNetworkDiscovery(); });
 
             Assert.Empty(computers);
         }
