@@ -36,7 +36,7 @@ build() {
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
 TEST_STANDINS="start_database start_directory"
-CONSOLE_STANDINS="start_database start_windowshost start_printer start_wanip"
+CONSOLE_STANDINS="start_database start_directory start_windowshost start_printer start_wanip"
 SERVICE_STANDINS="start_database start_directory start_smtp start_windowshost install_system_service"
 
 start_standins() {
