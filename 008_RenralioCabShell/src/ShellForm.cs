@@ -81,6 +81,16 @@ namespace Renralio.Cab.Shell
             this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab);
         }
 
+        /// <summary>
+        /// Once the shell is on screen its first tab is activated again: a module runs its start-up
+        /// checks from its second activation on, over the shell.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab);
+        }
+
         private void InitializeComponent()
         {
             this.splitContainer = new SplitContainer();
