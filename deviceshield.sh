@@ -149,14 +149,15 @@ wait_port() {
 }
 
 # The system service under mono-service in out/, its settings in the database pointing at the
-# stand-ins on this machine; the event log is a folder of entry files under .state/eventlog.
+# stand-ins on this machine where the console has not set them; the event log is a folder of entry
+# files under .state/eventlog.
 run_service() {
   local pgbin setting pid
   pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -n 1)
   for setting in MailServer=127.0.0.1 MailPort=$SMTP_PORT MailAddress=admin@deviceshield.example \
       MailRequiresAuthentication=False LdapPath=LDAP://127.0.0.1:$DIR_PORT/dc=deviceshield,dc=example; do
     "$pgbin/psql" -h 127.0.0.1 -p $PG_PORT -U postgres -d deviceshield -q -v ON_ERROR_STOP=1 \
-      -v name="${setting%%=*}" -v value="${setting#*=}" >/dev/null <<<"SELECT settings_SetSetting(:'name', :'value');"
+      -v name="${setting%%=*}" -v value="${setting#*=}" >/dev/null <<<"SELECT settings_SetSetting(:'name', :'value') WHERE NOT EXISTS (SELECT 1 FROM settings WHERE _name = :'name');"
   done
   if [ -f "$STATE/service.lock" ] && kill -0 "$(cat "$STATE/service.lock")" 2>/dev/null; then
     kill "$(cat "$STATE/service.lock")"
