@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace System.ServiceProcess
 {
@@ -16,9 +15,6 @@ namespace System.ServiceProcess
         private const int SC_MANAGER_CONNECT = 0x0001;
         private const int SC_MANAGER_ENUMERATE_SERVICE = 0x0004;
         private const int SERVICE_QUERY_STATUS = 0x0004;
-        private const int SERVICE_START = 0x0010;
-        private const int SERVICE_STOP = 0x0020;
-        private const int SERVICE_CONTROL_STOP = 1;
         private const int SERVICE_WIN32 = 0x30;
         private const int SERVICE_STATE_ALL = 3;
         private const int ERROR_MORE_DATA = 234;
@@ -27,20 +23,10 @@ namespace System.ServiceProcess
         private readonly string machineName;
         private string displayName;
 
-        public ServiceController(string name)
-            : this(name, ".")
-        {
-        }
-
         public ServiceController(string name, string machineName)
         {
             this.serviceName = name;
             this.machineName = machineName;
-        }
-
-        public string ServiceName
-        {
-            get { return this.serviceName; }
         }
 
         /// <summary>The display name, as the service control manager has it.</summary>
@@ -128,39 +114,6 @@ namespace System.ServiceProcess
             }
         }
 
-        public void Start()
-        {
-            this.Call(SERVICE_START, delegate(IntPtr service) { return StartService(service, 0, IntPtr.Zero); });
-        }
-
-        public void Stop()
-        {
-            ServiceStatus status = new ServiceStatus();
-            this.Call(SERVICE_STOP, delegate(IntPtr service) { return ControlService(service, SERVICE_CONTROL_STOP, ref status); });
-        }
-
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
-        {
-            while (this.Status != desiredStatus)
-            {
-                Thread.Sleep(250);
-            }
-        }
-
-        /// <summary>Waits until the service is in the state; TimeoutException when it is not in time.</summary>
-        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
-        {
-            DateTime end = DateTime.UtcNow + timeout;
-            while (this.Status != desiredStatus)
-            {
-                if (DateTime.UtcNow >= end)
-                {
-                    throw new TimeoutException("Time out has expired and the operation has not been completed.");
-                }
-                Thread.Sleep(250);
-            }
-        }
-
         /// <summary>Opens the service with the access, runs the call on it and closes it.</summary>
         private void Call(int access, Func<IntPtr, bool> call)
         {
@@ -231,12 +184,6 @@ namespace System.ServiceProcess
 
         [DllImport("advapi32.dll", SetLastError = true)]
         private static extern bool QueryServiceStatus(IntPtr service, ref ServiceStatus status);
-
-        [DllImport("advapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern bool StartService(IntPtr service, int argumentCount, IntPtr arguments);
-
-        [DllImport("advapi32.dll", SetLastError = true)]
-        private static extern bool ControlService(IntPtr service, int control, ref ServiceStatus status);
 
         [DllImport("advapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern bool EnumServicesStatus(IntPtr manager, int serviceType, int serviceState, IntPtr buffer,

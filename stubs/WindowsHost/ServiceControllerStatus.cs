@@ -1,8 +1,5 @@
-// Stands in for System.ServiceProcess.ServiceControllerStatus and System.ServiceProcess's
-// TimeoutException: the states of a service (the SERVICE_STATUS values of the service control
-// manager) and the failure of ServiceController.WaitForStatus to see a state in time.
-using System;
-
+// Stands in for System.ServiceProcess.ServiceControllerStatus: the states of a service (the
+// SERVICE_STATUS values of the service control manager).
 namespace System.ServiceProcess
 {
     public enum ServiceControllerStatus
@@ -14,13 +11,5 @@ namespace System.ServiceProcess
         ContinuePending = 5,
         PausePending = 6,
         Paused = 7
-    }
-
-    public class TimeoutException : SystemException
-    {
-        public TimeoutException(string message)
-            : base(message)
-        {
-        }
     }
 }

@@ -30,11 +30,6 @@ namespace Microsoft.Practices.CompositeUI.Collections
             }
         }
 
-        public int Count
-        {
-            get { return this.entries.Count; }
-        }
-
         /// <summary>
         /// Adds an object that exists already and builds it up in the owning work item.
         /// </summary>

@@ -15,19 +15,6 @@ namespace Microsoft.Practices.CompositeUI.WinForms
         where TWorkItem : WorkItem, new()
         where TShell : Form
     {
-        private TWorkItem rootWorkItem;
-        private TShell shell;
-
-        public TWorkItem RootWorkItem
-        {
-            get { return this.rootWorkItem; }
-        }
-
-        public TShell Shell
-        {
-            get { return this.shell; }
-        }
-
         public void Run()
         {
             // User-interface subscriptions are sent to the context of the thread they are built on.
@@ -35,16 +22,16 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             }
-            this.rootWorkItem = new TWorkItem();
-            this.rootWorkItem.Services.Add(new UIElementAdapterFactoryCatalog());
-            Builder.BuildUp(this.rootWorkItem, this.rootWorkItem);
+            TWorkItem rootWorkItem = new TWorkItem();
+            rootWorkItem.Services.Add(new UIElementAdapterFactoryCatalog());
+            Builder.BuildUp(rootWorkItem, rootWorkItem);
 
-            this.shell = this.rootWorkItem.Items.AddNew<TShell>("Shell");
+            TShell shell = rootWorkItem.Items.AddNew<TShell>("Shell");
 
-            new ModuleLoaderService().Load(this.rootWorkItem,
+            new ModuleLoaderService().Load(rootWorkItem,
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProfileCatalog.xml"));
 
-            Application.Run(this.shell);
+            Application.Run(shell);
         }
     }
 }

@@ -365,19 +365,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public Color Fill { get; set; }
     }
 
-    /// <summary>Settings of one chart type, bound to the chart that shows them.</summary>
+    /// <summary>Settings of one chart type; the chart draws from its own data, so binding the
+    /// appearance to a chart keeps nothing.</summary>
     public abstract class ChartTypeAppearance
     {
         protected ChartTypeAppearance(IChartComponent component)
         {
-            this.SetComponent(component);
         }
-
-        protected IChartComponent Component { get; private set; }
 
         public void SetComponent(IChartComponent component)
         {
-            this.Component = component;
         }
 
         /// <summary>True when a setting differs from its default; these types hold none.</summary>

@@ -44,7 +44,6 @@ namespace Infragistics.Shared.Serialization
     /// <summary>How a property is written when settings are kept.</summary>
     public enum PersistenceMode
     {
-        Attribute,
         InnerProperty
     }
 
@@ -53,9 +52,6 @@ namespace Infragistics.Shared.Serialization
     {
         public PersistenceModeAttribute(PersistenceMode mode)
         {
-            this.Mode = mode;
         }
-
-        public PersistenceMode Mode { get; private set; }
     }
 }

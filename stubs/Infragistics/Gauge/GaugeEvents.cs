@@ -19,24 +19,15 @@ namespace Infragistics.UltraGauge.Resources
     /// <summary>The value of a marker has changed.</summary>
     public class MarkerEventArgs : EventArgs
     {
-        public MarkerEventArgs(RadialGaugeMarker marker)
-        {
-            this.Marker = marker;
-        }
-
-        public RadialGaugeMarker Marker { get; private set; }
     }
 
     /// <summary>A value label is about to be drawn; the handler may change its text.</summary>
     public class RenderLabelEventArgs : EventArgs
     {
-        public RenderLabelEventArgs(double value, string labelText)
+        public RenderLabelEventArgs(string labelText)
         {
-            this.Value = value;
             this.LabelText = labelText;
         }
-
-        public double Value { get; private set; }
 
         public string LabelText { get; set; }
     }

@@ -178,7 +178,7 @@ namespace Infragistics.UltraGauge.Resources
                 format.LineAlignment = StringAlignment.Center;
                 for (int i = this.labels.PostInitial; i < majors.Count; i++)
                 {
-                    RenderLabelEventArgs e = new RenderLabelEventArgs(majors[i], majors[i].ToString("0.##", CultureInfo.CurrentCulture));
+                    RenderLabelEventArgs e = new RenderLabelEventArgs(majors[i].ToString("0.##", CultureInfo.CurrentCulture));
                     if (this.Gauge != null && this.Gauge.Component != null)
                     {
                         this.Gauge.Component.OnRenderLabel(e);
@@ -389,7 +389,7 @@ namespace Infragistics.UltraGauge.Resources
                 this.value = value;
                 if (this.Scale != null && this.Scale.Gauge != null && this.Scale.Gauge.Component != null)
                 {
-                    this.Scale.Gauge.Component.OnMarkerValueChanged(new MarkerEventArgs(this));
+                    this.Scale.Gauge.Component.OnMarkerValueChanged(new MarkerEventArgs());
                 }
             }
         }

@@ -15,10 +15,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
     /// <summary>Writes a grid to an Excel workbook: a header row of captions, then one row per shown row.</summary>
     public class UltraGridExcelExporter : Component
     {
-        public UltraGridExcelExporter()
-        {
-        }
-
         public UltraGridExcelExporter(IContainer container)
         {
             container.Add(this);
@@ -68,10 +64,6 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
     {
         private const double Margin = 36;
         private const double RowHeight = 13;
-
-        public UltraGridDocumentExporter()
-        {
-        }
 
         public UltraGridDocumentExporter(IContainer container)
         {

@@ -43,18 +43,15 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly SortedColumnsCollection sortedColumns;
         private readonly ColumnFiltersCollection columnFilters;
 
-        internal UltraGridBand(UltraGrid grid, string key)
+        internal UltraGridBand(UltraGrid grid)
         {
             this.Grid = grid;
-            this.Key = key;
             this.columns = new ColumnsCollection();
             this.sortedColumns = new SortedColumnsCollection(this);
             this.columnFilters = new ColumnFiltersCollection(this);
         }
 
         internal UltraGrid Grid { get; private set; }
-
-        public string Key { get; private set; }
 
         public ColumnsCollection Columns
         {
@@ -81,12 +78,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
         }
 
-        /// <summary>True when a column has the key.</summary>
-        public bool Exists(string key)
-        {
-            return this.Contains(key);
-        }
-
         protected override string GetKeyForItem(UltraGridColumn item)
         {
             return item.Key;
@@ -99,22 +90,17 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly ColumnHeader header;
         private bool hidden;
         private int width = 100;
-        private string format;
 
-        internal UltraGridColumn(UltraGridBand band, string key, Type dataType, int position)
+        internal UltraGridColumn(UltraGridBand band, string key, int position)
         {
             this.Band = band;
             this.Key = key;
-            this.DataType = dataType;
             this.header = new ColumnHeader(this, key, position);
         }
 
         public UltraGridBand Band { get; private set; }
 
         public string Key { get; private set; }
-
-        /// <summary>The type of the field.</summary>
-        public Type DataType { get; private set; }
 
         public ColumnHeader Header
         {
@@ -139,13 +125,6 @@ namespace Infragistics.Win.UltraWinGrid
             this.width = value;
         }
 
-        /// <summary>Format of the values (as for ToString), or null.</summary>
-        public string Format
-        {
-            get { return this.format; }
-            set { this.format = value; this.Band.Grid.OnColumnChanged(this); }
-        }
-
         /// <summary>True while the rows are grouped by this column.</summary>
         public bool IsGroupByColumn
         {
@@ -163,8 +142,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 return string.Empty;
             }
-            IFormattable formattable = value as IFormattable;
-            return formattable != null && this.format != null ? formattable.ToString(this.format, CultureInfo.CurrentCulture) : Convert.ToString(value, CultureInfo.CurrentCulture);
+            return Convert.ToString(value, CultureInfo.CurrentCulture);
         }
     }
 
@@ -232,14 +210,6 @@ namespace Infragistics.Win.UltraWinGrid
             this.band.Grid.OnRowsChanged();
         }
 
-        public void Clear()
-        {
-            this.Items.Clear();
-            this.descending.Clear();
-            this.groupBy.Clear();
-            this.band.Grid.OnRowsChanged();
-        }
-
         internal bool IsDescending(int index)
         {
             return this.descending[index];
@@ -290,15 +260,6 @@ namespace Infragistics.Win.UltraWinGrid
                     this.filters.Add(column.Key, filter);
                 }
                 return filter;
-            }
-        }
-
-        /// <summary>Removes the conditions of every column.</summary>
-        public void ClearAllFilters()
-        {
-            foreach (ColumnFilter filter in this.filters.Values)
-            {
-                filter.FilterConditions.Clear();
             }
         }
 
@@ -397,11 +358,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public FilterCondition(FilterComparisionOperator comparisionOperator, object compareValue)
         {
-            this.ComparisionOperator = comparisionOperator;
             this.CompareValue = compareValue;
         }
-
-        public FilterComparisionOperator ComparisionOperator { get; private set; }
 
         public object CompareValue { get; private set; }
 

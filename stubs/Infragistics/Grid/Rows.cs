@@ -46,7 +46,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGridRow(UltraGridBand band, DataRow dataRow)
         {
-            this.Band = band;
             this.DataRow = dataRow;
             if (dataRow != null)
             {
@@ -58,8 +57,6 @@ namespace Infragistics.Win.UltraWinGrid
                 this.cells = new CellsCollection(list);
             }
         }
-
-        public UltraGridBand Band { get; private set; }
 
         /// <summary>The cells by column key; null on a group-by row.</summary>
         public CellsCollection Cells

@@ -20,7 +20,6 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGridLayout layout = new UltraGridLayout();
         private RowsCollection rows = new RowsCollection(new List<UltraGridRow>());
         private object dataSource;
-        private string dataMember = string.Empty;
         private DataTable table;
         private bool initializing;
         private bool syncing;
@@ -44,18 +43,11 @@ namespace Infragistics.Win.UltraWinGrid
 
         #region Data and layout
 
-        /// <summary>A DataTable, DataView or DataSet (with <see cref="DataMember"/> naming the table).</summary>
+        /// <summary>A DataTable, DataView or DataSet (its first table).</summary>
         public object DataSource
         {
             get { return this.dataSource; }
             set { this.dataSource = value; this.Bind(); }
-        }
-
-        /// <summary>The table of a DataSet source; empty takes its first table.</summary>
-        public string DataMember
-        {
-            get { return this.dataMember; }
-            set { this.dataMember = value ?? string.Empty; this.Bind(); }
         }
 
         public UltraGridLayout DisplayLayout
@@ -95,7 +87,7 @@ namespace Infragistics.Win.UltraWinGrid
             else if (this.dataSource is DataSet)
             {
                 DataSet set = (DataSet)this.dataSource;
-                this.table = this.dataMember.Length > 0 ? set.Tables[this.dataMember] : (set.Tables.Count > 0 ? set.Tables[0] : null);
+                this.table = set.Tables.Count > 0 ? set.Tables[0] : null;
             }
             this.view.Columns.Clear();
             if (this.table == null)
@@ -104,10 +96,10 @@ namespace Infragistics.Win.UltraWinGrid
             }
             else
             {
-                UltraGridBand band = new UltraGridBand(this, this.table.TableName);
+                UltraGridBand band = new UltraGridBand(this);
                 foreach (DataColumn column in this.table.Columns)
                 {
-                    band.Columns.Add(new UltraGridColumn(band, column.ColumnName, column.DataType, band.Columns.Count));
+                    band.Columns.Add(new UltraGridColumn(band, column.ColumnName, band.Columns.Count));
                     DataGridViewTextBoxColumn viewColumn = new DataGridViewTextBoxColumn();
                     viewColumn.Name = column.ColumnName;
                     viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;

@@ -14,10 +14,6 @@ namespace Infragistics.Win.UltraWinGrid
         private List<UltraGridRow> rows;
         private int next;
 
-        public UltraGridPrintDocument()
-        {
-        }
-
         public UltraGridPrintDocument(IContainer container)
         {
             container.Add(this);

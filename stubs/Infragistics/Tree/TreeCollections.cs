@@ -10,13 +10,11 @@ namespace Infragistics.Win.UltraWinTree
     public class TreeNodesCollection : IEnumerable<UltraTreeNode>
     {
         private readonly TreeNodeCollection inner;
-        private readonly object owner;
         private Override nodesOverride;
 
-        internal TreeNodesCollection(TreeNodeCollection inner, object owner)
+        internal TreeNodesCollection(TreeNodeCollection inner)
         {
             this.inner = inner;
-            this.owner = owner;
         }
 
         public int Count

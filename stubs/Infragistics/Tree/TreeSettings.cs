@@ -53,7 +53,7 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Adds a column after the others.</summary>
         public UltraTreeNodeColumn Add(string key)
         {
-            UltraTreeNodeColumn column = new UltraTreeNodeColumn(this.columnSet, key);
+            UltraTreeNodeColumn column = new UltraTreeNodeColumn(this.columnSet);
             this.columns.Add(column);
             return column;
         }
@@ -72,15 +72,12 @@ namespace Infragistics.Win.UltraWinTree
     /// <summary>A column of a column set.</summary>
     public class UltraTreeNodeColumn
     {
-        internal UltraTreeNodeColumn(UltraTreeColumnSet columnSet, string key)
+        internal UltraTreeNodeColumn(UltraTreeColumnSet columnSet)
         {
             this.ColumnSet = columnSet;
-            this.Key = key;
         }
 
         public UltraTreeColumnSet ColumnSet { get; private set; }
-
-        public string Key { get; private set; }
     }
 
     /// <summary>Data of the AfterCheck event.</summary>

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTree()
         {
-            this.nodes = new TreeNodesCollection(base.Nodes, this);
+            this.nodes = new TreeNodesCollection(base.Nodes);
             this.ImageList = new ImageList();
             this.ImageList.ColorDepth = ColorDepth.Depth32Bit;
             // Nodes without an image show this blank one.

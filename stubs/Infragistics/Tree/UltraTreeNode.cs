@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinTree
         {
             this.Name = key;
             this.Text = text;
-            this.nodes = new TreeNodesCollection(base.Nodes, this);
+            this.nodes = new TreeNodesCollection(base.Nodes);
             this.StateImageIndex = (int)CheckState.Unchecked;
         }
 
