@@ -20,10 +20,6 @@ namespace Renralio.Cab.Interface
         private IRenralioView tabView;
         private RenralioToolbarsController toolbarsController;
 
-        public RenralioWorkItem()
-        {
-        }
-
         public RenralioWorkItemController Controller
         {
             get { return this.controller; }
