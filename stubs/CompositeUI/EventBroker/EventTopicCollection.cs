@@ -90,15 +90,6 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
                 {
                     case PublicationScope.WorkItem:
                         return subscriber == this.workItem;
-                    case PublicationScope.Descendants:
-                        for (WorkItem w = subscriber; w != null; w = w.Parent)
-                        {
-                            if (w == this.workItem)
-                            {
-                                return true;
-                            }
-                        }
-                        return false;
                     default:
                         return true;
                 }

@@ -7,8 +7,6 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
         /// <summary>Every subscriber of the work item tree.</summary>
         Global,
         /// <summary>Subscribers built in the publisher's own work item.</summary>
-        WorkItem,
-        /// <summary>Subscribers in the publisher's work item and the work items below it.</summary>
-        Descendants
+        WorkItem
     }
 }

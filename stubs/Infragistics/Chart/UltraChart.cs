@@ -99,7 +99,7 @@ namespace Infragistics.Win.UltraWinChart
         /// <summary>Text shown when the bound table has no rows.</summary>
         public string EmptyChartText { get; set; }
 
-        /// <summary>The data to chart: a <see cref="DataTable"/> or a <see cref="DataView"/>.</summary>
+        /// <summary>The data to chart: a <see cref="DataTable"/>.</summary>
         public object DataSource
         {
             get
@@ -178,10 +178,6 @@ namespace Infragistics.Win.UltraWinChart
         private void Draw(Graphics graphics, Rectangle bounds)
         {
             DataTable table = this.dataSource as DataTable;
-            if (table == null && this.dataSource is DataView)
-            {
-                table = ((DataView)this.dataSource).ToTable();
-            }
             ChartPainter painter = new ChartPainter(this, table);
             if (!this.dataRead)
             {

@@ -43,7 +43,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         #region Data and layout
 
-        /// <summary>A DataTable, DataView or DataSet (its first table).</summary>
+        /// <summary>A DataTable.</summary>
         public object DataSource
         {
             get { return this.dataSource; }
@@ -75,20 +75,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Makes a band of the bound table's columns, a fresh layout, and shows its rows.</summary>
         private void Bind()
         {
-            this.table = null;
-            if (this.dataSource is DataTable)
-            {
-                this.table = (DataTable)this.dataSource;
-            }
-            else if (this.dataSource is DataView)
-            {
-                this.table = ((DataView)this.dataSource).ToTable();
-            }
-            else if (this.dataSource is DataSet)
-            {
-                DataSet set = (DataSet)this.dataSource;
-                this.table = set.Tables.Count > 0 ? set.Tables[0] : null;
-            }
+            this.table = this.dataSource as DataTable;
             this.view.Columns.Clear();
             if (this.table == null)
             {
