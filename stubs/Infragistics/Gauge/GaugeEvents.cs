@@ -21,15 +21,9 @@ namespace Infragistics.UltraGauge.Resources
     {
     }
 
-    /// <summary>A value label is about to be drawn; the handler may change its text.</summary>
+    /// <summary>A value label is about to be drawn.</summary>
     public class RenderLabelEventArgs : EventArgs
     {
-        public RenderLabelEventArgs(string labelText)
-        {
-            this.LabelText = labelText;
-        }
-
-        public string LabelText { get; set; }
     }
 
     /// <summary>The mouse acted on a drawn part of a gauge.</summary>

@@ -178,11 +178,7 @@ namespace Infragistics.UltraGauge.Resources
                 format.LineAlignment = StringAlignment.Center;
                 for (int i = this.labels.PostInitial; i < majors.Count; i++)
                 {
-                    RenderLabelEventArgs e = new RenderLabelEventArgs(majors[i].ToString("0.##", CultureInfo.CurrentCulture));
-                    if (this.Gauge != null && this.Gauge.Component != null)
-                    {
-                        this.Gauge.Component.OnRenderLabel(e);
-                    }
+                    string labelText = majors[i].ToString("0.##", CultureInfo.CurrentCulture);
                     double angle = this.AngleOf(majors[i]);
                     PointF at = At(centre, radius * this.labels.Extent / 100f, angle);
                     GraphicsState state = g.Save();
@@ -191,7 +187,7 @@ namespace Infragistics.UltraGauge.Resources
                     {
                         g.RotateTransform((float)(this.labels.Orientation == RadialLabelOrientation.Angular ? angle + 90 : angle));
                     }
-                    g.DrawString(e.LabelText, font ?? SystemFonts.DefaultFont, brush, PointF.Empty, format);
+                    g.DrawString(labelText, font ?? SystemFonts.DefaultFont, brush, PointF.Empty, format);
                     g.Restore(state);
                 }
             }

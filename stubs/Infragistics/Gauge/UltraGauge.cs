@@ -23,9 +23,6 @@ namespace Infragistics.Win.UltraWinGauge
             this.gauges.ItemAdded += this.Gauges_ItemAdded;
         }
 
-        /// <summary>Raised before each value label is drawn.</summary>
-        public event RenderLabelEventHandler RenderLabel;
-
         public GaugeCollection Gauges
         {
             get { return this.gauges; }
@@ -65,10 +62,6 @@ namespace Infragistics.Win.UltraWinGauge
 
         void IGaugeComponent.OnRenderLabel(RenderLabelEventArgs e)
         {
-            if (this.RenderLabel != null)
-            {
-                this.RenderLabel(this, e);
-            }
         }
 
         void IGaugeComponent.OnMarkerValueChanged(MarkerEventArgs e)
