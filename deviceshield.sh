@@ -35,7 +35,7 @@ build() {
 }
 
 # Stand-ins each command starts; a later part adds its start function to these lists.
-TEST_STANDINS="start_database start_directory"
+TEST_STANDINS="start_database start_directory start_printer"
 CONSOLE_STANDINS="start_database start_directory start_windowshost start_printer start_wanip"
 SERVICE_STANDINS="start_database start_directory start_smtp start_windowshost install_system_service"
 
@@ -202,7 +202,8 @@ start_windowshost() {
 
 # The printer (Mono's print preview needs an installed printer): Debian's cupsd with its own
 # configuration in .state/cups on 127.0.0.1:6310 (CUPS_SERVER), one queue "Printer" that writes
-# each job to .state/cups/printed/printed.ps.
+# each job to .state/cups/printed/printed.ps (through the generic PostScript driver: a raw queue
+# writes nothing to a file).
 PRINT_PORT=6310
 start_printer() {
   local c=$STATE/cups
@@ -222,7 +223,7 @@ start_printer() {
       (exec 3<>/dev/tcp/127.0.0.1/$PRINT_PORT) 2>/dev/null && break
       sleep 0.5
     done
-    lpadmin -p Printer -E -v "file://$c/printed/printed.ps"
+    lpadmin -p Printer -E -v "file://$c/printed/printed.ps" -m drv:///sample.drv/generic.ppd
     lpadmin -d Printer
   fi
 }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinGrid;
@@ -151,6 +153,27 @@ namespace Renralio.Deviceshield.Reporting.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Runs the action, which opens a modal form of type T; the form is handed to the user once it shows.
+        /// </summary>
+        private static void WhenShown<T>(Action action, Action<T> user) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().SingleOrDefault();
+                if (form != null && form.Visible)
+                {
+                    timer.Stop();
+                    user(form);
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+        }
+
         #endregion
 
         [Fact]
@@ -194,33 +217,45 @@ namespace Renralio.Deviceshield.Reporting.Tests
         }
 
         [Fact]
+        public void PrintPreviewsPrintButtonPrintsTheReportThroughTheDocumentsController()
+        {
+            PrintDocument document = ((GridReportingTabView)Generate("detailed", "network", null, Start, End)).PrintDocument;
+            // Stands for the printer: the pages printed through it are kept.
+            PreviewPrintController printer = new PreviewPrintController();
+            document.PrintController = printer;
+            WhenShown<PrintPreviewDialog>(() => AllControls(this.shell).OfType<ToolStrip>()
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Text == ToolNames.Print).PerformClick(),
+                delegate(PrintPreviewDialog dialog)
+                {
+                    ToolBar toolBar = dialog.Controls.OfType<ToolBar>().Single();
+                    // A click on the print button, the first of the tool bar.
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(toolBar.Buttons[0]) });
+                    dialog.Close();
+                });
+
+            Assert.NotEmpty(printer.GetPreviewPageInfo());
+            Assert.Same(printer, document.PrintController);
+        }
+
+        [Fact]
         public void CustomReportCreatedThroughTheWizardShowsOnlyItsColumnsGrouped()
         {
-            // The wizard opens modally from the custom report list; a timer fills it in as a user does.
-            Timer user = new Timer();
-            user.Interval = 100;
-            user.Tick += delegate
-            {
-                ReportWizardForm wizard = Application.OpenForms.OfType<ReportWizardForm>().SingleOrDefault();
-                if (wizard == null || !wizard.Visible)
-                {
-                    return;
-                }
-                user.Stop();
-                AllControls(wizard).OfType<TextBox>().Single().Text = ReportName;
-                Click(wizard, "Next >");
-                CheckedListBox columns = AllControls(wizard).OfType<CheckedListBox>().First(list => list.Visible);
-                columns.SetItemChecked(columns.Items.IndexOf(HistoryTableColumnSummary.User), true);
-                columns.SetItemChecked(columns.Items.IndexOf(HistoryTableColumnSummary.File), true);
-                Click(wizard, "Next >");
-                CheckedListBox grouping = AllControls(wizard).OfType<CheckedListBox>().First(list => list.Visible);
-                grouping.SetItemChecked(grouping.Items.IndexOf(HistoryTableColumnSummary.User), true);
-                Click(wizard, "Finish");
-            };
-            user.Start();
+            // The wizard opens modally from the custom report list and is filled in as a user does.
             Find<RadioButton>("customRadioButton").Checked = true;
-            Find<ComboBox>("customComboBox").SelectedItem = MiscStrings.CreateReportOption;
-            user.Dispose();
+            WhenShown<ReportWizardForm>(() => Find<ComboBox>("customComboBox").SelectedItem = MiscStrings.CreateReportOption,
+                delegate(ReportWizardForm wizard)
+                {
+                    AllControls(wizard).OfType<TextBox>().Single().Text = ReportName;
+                    Click(wizard, "Next >");
+                    CheckedListBox columns = AllControls(wizard).OfType<CheckedListBox>().First(list => list.Visible);
+                    columns.SetItemChecked(columns.Items.IndexOf(HistoryTableColumnSummary.User), true);
+                    columns.SetItemChecked(columns.Items.IndexOf(HistoryTableColumnSummary.File), true);
+                    Click(wizard, "Next >");
+                    CheckedListBox grouping = AllControls(wizard).OfType<CheckedListBox>().First(list => list.Visible);
+                    grouping.SetItemChecked(grouping.Items.IndexOf(HistoryTableColumnSummary.User), true);
+                    Click(wizard, "Finish");
+                });
             Assert.Equal(ReportName, Find<ComboBox>("customComboBox").Text);
 
             UltraGrid grid = Grid(Generate("custom", "network", null, Start, End));

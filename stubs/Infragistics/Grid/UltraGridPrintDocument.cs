@@ -33,8 +33,23 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            Graphics g = e.Graphics;
             Rectangle area = e.MarginBounds;
+            // Drawn on a bitmap of three pixels a page unit, which is then printed: Mono's printer
+            // graphics place and size text wrongly.
+            using (Bitmap page = new Bitmap(area.Width * 3, area.Height * 3))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                g.ScaleTransform(3, 3);
+                g.TranslateTransform(-area.Left, -area.Top);
+                this.DrawPage(g, area);
+                e.Graphics.DrawImage(page, area);
+            }
+            e.HasMorePages = this.next < this.rows.Count;
+        }
+
+        private void DrawPage(Graphics g, Rectangle area)
+        {
             Font font = this.Grid != null ? this.Grid.Font : SystemFonts.DefaultFont;
             float height = font.GetHeight(g) + 4;
             float[] widths = GridExportLayout.ColumnWidths(this.columns, area.Width);
@@ -73,7 +88,6 @@ namespace Infragistics.Win.UltraWinGrid
                     y += height;
                 }
             }
-            e.HasMorePages = this.next < this.rows.Count;
         }
     }
 
