@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -28,6 +29,7 @@ namespace Renralio.Deviceshield.Reporting
 
         private IContainer components;
         private RenralioWorkItem workItem;
+        private ReportingDataAccess accessor;
         private UltraGrid reportGrid;
         private UltraGridPrintDocument reportPrintDocument;
         private UltraGridExcelExporter reportExcelExporter;
@@ -57,8 +59,17 @@ namespace Renralio.Deviceshield.Reporting
             get { return this.workItem; }
         }
 
+        /// <summary>
+        /// Reads the rows of the report's dates again; its columns, grouping and filter stay.
+        /// </summary>
         public void RefreshView()
         {
+            DataTable shown = this.reportGrid.DataSource as DataTable;
+            if (shown != null)
+            {
+                shown.Clear();
+                shown.Merge(this.accessor.GetReport(HistoryProcedure));
+            }
             Refresh();
         }
 
@@ -76,10 +87,10 @@ namespace Renralio.Deviceshield.Reporting
         /// </summary>
         public void CreateReport(DateTime start, DateTime end)
         {
-            ReportingDataAccess accessor = new ReportingDataAccess();
-            accessor.StartDate = start;
-            accessor.EndDate = end;
-            this.reportGrid.DataSource = accessor.GetReport(HistoryProcedure);
+            this.accessor = new ReportingDataAccess();
+            this.accessor.StartDate = start;
+            this.accessor.EndDate = end;
+            this.reportGrid.DataSource = this.accessor.GetReport(HistoryProcedure);
 
             List<string> keys = HistoryTableColumn.GetList();
             List<string> labels = HistoryTableColumnSummary.GetList();

@@ -117,11 +117,17 @@ namespace Renralio.Deviceshield.Reporting.Tests
                 (row[0] is DateTime ? ((DateTime)row[0]).ToString("MM-dd") : row[0]) + "=" + row[1]));
         }
 
-        private bool ToolEnabled(string caption)
+        /// <summary>The ribbon tool with the caption, of the module's tab or of the shell's.</summary>
+        private ToolStripItem Tool(string caption)
         {
             Application.DoEvents();
             return AllControls(this.shell).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>())
-                .Single(item => item.Text == caption).Enabled;
+                .Single(item => item.Text == caption);
+        }
+
+        private bool ToolEnabled(string caption)
+        {
+            return Tool(caption).Enabled;
         }
 
         private static IEnumerable<Control> AllControls(Control parent)
@@ -223,8 +229,7 @@ namespace Renralio.Deviceshield.Reporting.Tests
             // Stands for the printer: the pages printed through it are kept.
             PreviewPrintController printer = new PreviewPrintController();
             document.PrintController = printer;
-            WhenShown<PrintPreviewDialog>(() => AllControls(this.shell).OfType<ToolStrip>()
-                .SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Text == ToolNames.Print).PerformClick(),
+            WhenShown<PrintPreviewDialog>(() => Tool(ToolNames.Print).PerformClick(),
                 delegate(PrintPreviewDialog dialog)
                 {
                     ToolBar toolBar = dialog.Controls.OfType<ToolBar>().Single();
@@ -236,6 +241,19 @@ namespace Renralio.Deviceshield.Reporting.Tests
 
             Assert.NotEmpty(printer.GetPreviewPageInfo());
             Assert.Same(printer, document.PrintController);
+        }
+
+        [Fact]
+        public void RefreshShowsTheNewRowsOfTheDatesWithTheComputerFilterKept()
+        {
+            UltraGrid grid = Grid(Generate("detailed", "computer", "PC2", Start, End));
+            Execute("INSERT INTO HISTORY (_DATE, _USER, _ASSET, _DEVTYPE, _DEVMODEL, _FILE, _FILEEXT) VALUES " +
+                    "('2001-01-03 08:00', 'ann', 'PC2', 'USB Storage', 'Kingston', 'e.xlsx', 'xlsx'), " +
+                    "('2001-01-03 09:00', 'bob', 'PC1', 'USB Storage', 'Kingston', 'f.xlsx', 'xlsx')");
+
+            Tool("Refresh").PerformClick();
+
+            Assert.Equal(new[] { "b.pdf", "e.xlsx", "c.docx" }, Column(grid, "_FILE"));
         }
 
         [Fact]

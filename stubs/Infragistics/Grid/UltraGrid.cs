@@ -72,9 +72,16 @@ namespace Infragistics.Win.UltraWinGrid
             this.OnRowsChanged();
         }
 
-        /// <summary>Makes a band of the bound table's columns, a fresh layout, and shows its rows.</summary>
+        /// <summary>
+        /// Makes a band of the bound table's columns, a fresh layout, and shows its rows; a change
+        /// to the table's rows shows them again.
+        /// </summary>
         private void Bind()
         {
+            if (this.table != null)
+            {
+                this.table.DefaultView.ListChanged -= this.Table_ListChanged;
+            }
             this.table = this.dataSource as DataTable;
             this.view.Columns.Clear();
             if (this.table == null)
@@ -94,7 +101,13 @@ namespace Infragistics.Win.UltraWinGrid
                 }
                 this.layout.Bands.Set(band);
                 this.SyncColumns();
+                this.table.DefaultView.ListChanged += this.Table_ListChanged;
             }
+            this.OnRowsChanged();
+        }
+
+        private void Table_ListChanged(object sender, ListChangedEventArgs e)
+        {
             this.OnRowsChanged();
         }
 
