@@ -78,7 +78,7 @@ namespace Renralio.Cab.Shell
             RenralioToolbarsWorkItem toolbarsWorkItem =
                 this.rootWorkItem.WorkItems.AddNew<RenralioToolbarsWorkItem>("RenralioToolbarsWorkItem");
             toolbarsWorkItem.Show();
-            this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab);
+            this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab, true);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Renralio.Cab.Shell
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab);
+            this.ActivateTab(this.toolbarsManager.Ribbon.SelectedTab, true);
         }
 
         private void InitializeComponent()
@@ -115,20 +115,26 @@ namespace Renralio.Cab.Shell
 
         private void toolbarsManager_AfterRibbonTabSelected(object sender, RibbonTabEventArgs e)
         {
-            this.ActivateTab(e.Tab);
+            this.ActivateTab(e.Tab, false);
         }
 
         /// <summary>
         /// Activates the module work item whose toolbars controller made the tab, through its
-        /// controller when it has one. The shell's own tab activates nothing.
+        /// controller when it has one; an active one (whose activation selected its tab) only
+        /// when <paramref name="again"/>. The shell's own tab activates the shell's toolbars work
+        /// item, which shows nothing.
         /// </summary>
-        private void ActivateTab(RibbonTab tab)
+        private void ActivateTab(RibbonTab tab, bool again)
         {
             foreach (WorkItem workItem in this.rootWorkItem.WorkItems.FindByType(typeof(RenralioWorkItem)))
             {
                 RenralioWorkItem moduleWorkItem = (RenralioWorkItem)workItem;
                 if (tab != null && moduleWorkItem.ToolbarsController != null && moduleWorkItem.ToolbarsController.RibbonTab == tab)
                 {
+                    if (!again && moduleWorkItem.Status == WorkItemStatus.Active)
+                    {
+                        return;
+                    }
                     if (moduleWorkItem.Controller != null)
                     {
                         moduleWorkItem.Controller.ActivateWorkItem();
@@ -139,6 +145,11 @@ namespace Renralio.Cab.Shell
                     }
                     return;
                 }
+            }
+            WorkItem toolbarsWorkItem = this.rootWorkItem.WorkItems["RenralioToolbarsWorkItem"];
+            if (toolbarsWorkItem != null)
+            {
+                toolbarsWorkItem.Activate();
             }
         }
     }

@@ -25,11 +25,13 @@ namespace Renralio.Cab.Interface
         }
 
         /// <summary>
-        /// Activates the work item, which shows its explorer view and tab view in the shell.
+        /// Activates the work item, which shows its explorer view and tab view in the shell, and
+        /// selects its ribbon tab.
         /// </summary>
         public virtual void ActivateWorkItem()
         {
             this.workItem.Activate();
+            this.SelectRibbonTab();
         }
 
         /// <summary>
@@ -44,12 +46,27 @@ namespace Renralio.Cab.Interface
         }
 
         /// <summary>
-        /// Places the view in the shell's main pane and makes it the work item's tab view.
+        /// Places the view in the shell's main pane and makes it the work item's tab view; the
+        /// module's ribbon tab is selected, so the shell activates the module if another was.
         /// </summary>
         protected void SetTabView(IRenralioView view)
         {
             this.workItem.TabView = view;
             this.workItem.ShowInPane("MainWorkspace", view);
+            this.SelectRibbonTab();
+        }
+
+        /// <summary>
+        /// Selects the module's ribbon tab where another one is selected. The shell activates the
+        /// module of a newly selected tab unless it is active already.
+        /// </summary>
+        private void SelectRibbonTab()
+        {
+            RenralioToolbarsController toolbarsController = this.workItem.ToolbarsController;
+            if (toolbarsController != null && toolbarsController.RibbonTab != null && toolbarsController.RibbonTab.Ribbon != null)
+            {
+                toolbarsController.RibbonTab.Ribbon.SelectedTab = toolbarsController.RibbonTab;
+            }
         }
     }
 }

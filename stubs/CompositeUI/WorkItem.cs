@@ -1,6 +1,7 @@
 // Stands in for Microsoft's Composite UI Application Block (CAB): the work item, a container of
 // objects, child work items, services and UI extension sites that shares one event broker with
 // every work item of its tree.
+using System.Collections.Generic;
 using Microsoft.Practices.CompositeUI.Collections;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.UIElements;
@@ -19,6 +20,7 @@ namespace Microsoft.Practices.CompositeUI
         private readonly ServiceCollection services;
         private readonly UIExtensionSiteCollection uiExtensionSites;
         private EventTopicCollection eventTopics;
+        private WorkItemStatus status = WorkItemStatus.Inactive;
 
         public WorkItem()
         {
@@ -86,13 +88,35 @@ namespace Microsoft.Practices.CompositeUI
             }
         }
 
+        /// <summary>
+        /// Active from its activation until another child of its parent is activated.
+        /// </summary>
+        public WorkItemStatus Status
+        {
+            get { return this.status; }
+        }
+
         public void Activate()
         {
+            if (this.parent != null)
+            {
+                foreach (KeyValuePair<string, WorkItem> sibling in this.parent.workItems)
+                {
+                    sibling.Value.status = WorkItemStatus.Inactive;
+                }
+            }
+            this.status = WorkItemStatus.Active;
             this.OnActivated();
         }
 
         protected virtual void OnActivated()
         {
         }
+    }
+
+    public enum WorkItemStatus
+    {
+        Active,
+        Inactive
     }
 }

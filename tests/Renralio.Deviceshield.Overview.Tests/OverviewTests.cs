@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.UIElements;
+using Renralio.Cab.Interface;
 using Renralio.Cab.Shell;
 using Renralio.Deviceshield.Data;
 using Renralio.Deviceshield.Deployment;
@@ -350,6 +351,40 @@ namespace Renralio.Deviceshield.Overview.Tests
             Assert.Equal((int)PCFlags.DeviceshieldClientDeployed, flags["PC2"]);
             Assert.True(File.Exists(Path.Combine(this.folder, "hosts", "PC2", "services", MiscStrings.DeviceshieldServiceName)));
             wizard.Dispose();
+        }
+
+        [Fact]
+        public void WizardFinishShowsDeploymentWithItsRibbonTabAndTheDashboardTabShowsTheDashboardAgain()
+        {
+            OverviewWorkItem overview = LoadConsole();
+            WorkItem root = overview.RootWorkItem;
+            RenralioWorkItem deployment = (RenralioWorkItem)root.WorkItems["DeploymentWorkItem"];
+            ShellForm shell = (ShellForm)root.Items["Shell"];
+            Func<string, Control> shown = pane => ((Control)root.Items[pane]).Controls.Cast<Control>().Single();
+            // The shell opens on the Dashboard, whose start-up check asks about the system service;
+            // the wizard that follows it is not shown here.
+            object settings = typeof(OverviewWorkItem).Assembly.GetType("Renralio.Deviceshield.Overview.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            settings.GetType().GetProperty("DoShowWizard").SetValue(settings, false);
+            Answering(() => { shell.Show(); Application.DoEvents(); }, Press("No"));
+            WizardForm wizard = new WizardForm(overview);
+            wizard.Show();
+            WizardBase.WizardControl control = Field<WizardBase.WizardControl>(wizard, "wizardControl");
+            control.CurrentStepIndex = 6;
+
+            ClickButton(control, "Finish");
+
+            Assert.Same(deployment.ToolbarsController.RibbonTab, shell.ToolbarsManager.Ribbon.SelectedTab);
+            Assert.Same(deployment.ExplorerView, shown("ExplorerWorkspace"));
+            Assert.Same(deployment.TabView, shown("MainWorkspace"));
+
+            // A click on the Dashboard tab.
+            TabControl tabs = Descendants(shell).OfType<TabControl>().Single();
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(page => page.Tag == overview.ToolbarsController.RibbonTab);
+
+            Assert.Same(overview.ExplorerView, shown("ExplorerWorkspace"));
+            Assert.Same(overview.TabView, shown("MainWorkspace"));
+            shell.Close();
         }
 
         [Fact]

@@ -12,7 +12,14 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal Ribbon()
         {
-            this.tabs.Changed += delegate { this.OnChanged(); };
+            this.tabs.Changed += delegate
+            {
+                foreach (RibbonTab tab in this.tabs)
+                {
+                    tab.Ribbon = this;
+                }
+                this.OnChanged();
+            };
         }
 
         /// <summary>Raised when the tabs, their groups or tools change.</summary>
@@ -27,8 +34,8 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>
-        /// The tab whose groups are shown. Until the user selects one this is the first tab; a
-        /// change raises <see cref="UltraToolbarsManager.AfterRibbonTabSelected"/>.
+        /// The tab whose groups are shown. Until one is selected this is the first tab; a change
+        /// raises <see cref="UltraToolbarsManager.AfterRibbonTabSelected"/>.
         /// </summary>
         public RibbonTab SelectedTab
         {
@@ -40,7 +47,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 }
                 return this.tabs.Count > 0 ? this.tabs[0] : null;
             }
-            internal set
+            set
             {
                 if (value == this.selectedTab)
                 {
@@ -78,6 +85,9 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         public string Caption { get; private set; }
+
+        /// <summary>The ribbon whose tabs hold this one; null until it is added.</summary>
+        public Ribbon Ribbon { get; internal set; }
 
         public RibbonGroupCollection Groups
         {
