@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 
 using Microsoft.Practices.CompositeUI;
@@ -24,6 +25,8 @@ namespace Renralio.Deviceshield.Deployment
         private WorkItem workItem;
         private DeploymentExplorerViewPresenter presenter;
         private bool refreshing;
+        private readonly Thread viewThread = Thread.CurrentThread;
+        private readonly SynchronizationContext viewContext;
 
         [InjectionConstructor]
         public DeploymentExplorerView(
@@ -31,6 +34,7 @@ namespace Renralio.Deviceshield.Deployment
             )
         {
             InitializeComponent();
+            this.viewContext = SynchronizationContext.Current;
             this.workItem = workItem;
             this.entireNetworkNode.LeftImages.Add(Properties.Resources.entire_network16);
             this.deploymentTree.Nodes.Add(this.entireNetworkNode);
@@ -66,9 +70,10 @@ namespace Renralio.Deviceshield.Deployment
         /// </summary>
         public void RefreshView()
         {
-            if (this.InvokeRequired)
+            // The view's thread also before the view has a handle (InvokeRequired is false then).
+            if (Thread.CurrentThread != this.viewThread)
             {
-                this.Invoke(new MethodInvoker(this.RefreshView));
+                this.viewContext.Send(delegate { this.RefreshView(); }, null);
                 return;
             }
             // The tree selects other nodes while it is emptied and loaded; that is not the user's
