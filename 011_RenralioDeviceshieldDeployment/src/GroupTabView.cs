@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 using Microsoft.Practices.CompositeUI;
@@ -20,10 +21,13 @@ namespace Renralio.Deviceshield.Deployment
     {
         private WorkItem workItem;
         private GroupTabViewPresenter presenter;
+        private readonly Thread viewThread = Thread.CurrentThread;
+        private readonly SynchronizationContext viewContext;
 
         protected GroupTabView(WorkItem workItem)
         {
             InitializeComponent();
+            this.viewContext = SynchronizationContext.Current;
             this.workItem = workItem;
         }
 
@@ -55,9 +59,10 @@ namespace Renralio.Deviceshield.Deployment
         /// </summary>
         public void RefreshView()
         {
-            if (this.InvokeRequired)
+            // The view's thread also before the view has a handle (InvokeRequired is false then).
+            if (Thread.CurrentThread != this.viewThread)
             {
-                this.Invoke(new MethodInvoker(this.RefreshView));
+                this.viewContext.Send(delegate { this.RefreshView(); }, null);
                 return;
             }
             this.presenter.Initialize();
