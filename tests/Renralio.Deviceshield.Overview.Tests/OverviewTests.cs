@@ -139,6 +139,17 @@ namespace Renralio.Deviceshield.Overview.Tests
         }
 
         /// <summary>
+        /// Turns the Setup Wizard at start-up off (the user setting DoShowWizard), so the start-up
+        /// checks end with the service check.
+        /// </summary>
+        private static void DoNotShowWizard()
+        {
+            object settings = typeof(OverviewWorkItem).Assembly.GetType("Renralio.Deviceshield.Overview.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            settings.GetType().GetProperty("DoShowWizard").SetValue(settings, false);
+        }
+
+        /// <summary>
         /// Answers the modal windows that the action opens, in turn: each answer gets the window
         /// that is in front once the one before has been answered, and returns false to wait for
         /// a later look. Returns the titles and texts of the windows answered.
@@ -363,9 +374,7 @@ namespace Renralio.Deviceshield.Overview.Tests
             Func<string, Control> shown = pane => ((Control)root.Items[pane]).Controls.Cast<Control>().Single();
             // The shell opens on the Dashboard, whose start-up check asks about the system service;
             // the wizard that follows it is not shown here.
-            object settings = typeof(OverviewWorkItem).Assembly.GetType("Renralio.Deviceshield.Overview.Properties.Settings")
-                .GetProperty("Default").GetValue(null);
-            settings.GetType().GetProperty("DoShowWizard").SetValue(settings, false);
+            DoNotShowWizard();
             Answering(() => { shell.Show(); Application.DoEvents(); }, Press("No"));
             WizardForm wizard = new WizardForm(overview);
             wizard.Show();
@@ -456,9 +465,7 @@ namespace Renralio.Deviceshield.Overview.Tests
         {
             OverviewWorkItem workItem = LoadConsole();
             // The wizard that follows the check is not shown here.
-            object settings = typeof(OverviewWorkItem).Assembly.GetType("Renralio.Deviceshield.Overview.Properties.Settings")
-                .GetProperty("Default").GetValue(null);
-            settings.GetType().GetProperty("DoShowWizard").SetValue(settings, false);
+            DoNotShowWizard();
             workItem.Controller.ActivateWorkItem();
 
             List<string> seen = Answering(() => workItem.Controller.ActivateWorkItem(), Press("Yes"), Close<DeviceshieldServiceForm>());
