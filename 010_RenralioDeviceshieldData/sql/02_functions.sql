@@ -239,11 +239,10 @@ LANGUAGE sql AS $$
     SELECT min(_date) FROM history
 $$;
 
--- No row when there is no history.
 CREATE FUNCTION history_GetMaxDate()
 RETURNS TABLE ("_DATE" timestamp)
 LANGUAGE sql AS $$
-    SELECT max(_date) FROM history HAVING max(_date) IS NOT NULL
+    SELECT max(_date) FROM history
 $$;
 
 -- Overview (OverviewDataAccess): records in a range, oldest first; top lists label then count;

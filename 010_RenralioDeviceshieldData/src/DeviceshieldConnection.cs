@@ -104,11 +104,13 @@ namespace Renralio.Deviceshield.Data
 
         public bool TestConnection()
         {
-            SqlConnection conn = new SqlConnection(this.connStr);
-            conn.Open();
-            if (conn.State == ConnectionState.Open)
+            using (SqlConnection conn = new SqlConnection(this.connStr))
             {
-                return true;
+                conn.Open();
+                if (conn.State == ConnectionState.Open)
+                {
+                    return true;
+                }
             }
 
             return false;

@@ -106,17 +106,18 @@ namespace Renralio.Deviceshield.Data {
 
         /// <summary>
         /// The domain must exist before the computer, because the domain's _ID becomes the
-        /// computer's parent_id. Both existence checks match by name across computers and domains
-        /// alike. Any failure is replaced by a generic message naming domain\computer.
+        /// computer's parent_id. The domain's existence check matches by name across computers and
+        /// domains alike; the computer's, by name under that domain. Any failure is replaced by a
+        /// generic message naming domain\computer.
         /// </summary>
         public void AddComputer(string computerName, string domainName) {
             try {
                 if (!DoesComputerExist(domainName) ) {
                     AddDomain(domainName);
                 }
-                if (!DoesComputerExist(computerName) ) {
+                int domainId = GetID(domainName);
+                if (!DoesComputerExist(computerName, domainId) ) {
                     //add the computer
-                    int domainId = GetID(domainName);
                     using (SqlConnection conn =
                         dsConn.CreateOpenConnection()) {
                         SqlCommand cmd = new SqlCommand("pc_AddComputer", conn);
@@ -138,9 +139,10 @@ namespace Renralio.Deviceshield.Data {
         }
 
         /// <summary>
-        /// True when any entry, computer or domain, has exactly this name.
+        /// True when any entry, computer or domain, has exactly this name (and, when a parent is
+        /// given, sits under it).
         /// </summary>
-        public bool DoesComputerExist(string name) {
+        public bool DoesComputerExist(string name, int parentId = -1) {
             using (SqlConnection conn =
               dsConn.CreateOpenConnection()) {
                 SqlCommand cmd = new SqlCommand("pc_GetComputerDetails", conn);
@@ -152,7 +154,7 @@ namespace Renralio.Deviceshield.Data {
                 DataTable comps = new DataTable(TableNames.PC);
                 adap.Fill(comps);
                 conn.Close();
-                if (comps.Rows.Count > 0) {
+                if (comps.Select(parentId < 0 ? "" : "_PARENT = " + parentId).Length > 0) {
                     return true;
                 }
             }

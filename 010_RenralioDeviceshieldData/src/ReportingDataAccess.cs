@@ -273,7 +273,7 @@ namespace Renralio.Deviceshield.Data {
         }
 
         /// <summary>
-        /// Returns the latest history date, or today at midnight when the procedure returns no row.
+        /// Returns the latest history date, or today at midnight when the history is empty.
         /// </summary>
         public DateTime GetMaxDate() {
             using (SqlConnection conn = dsConn.CreateOpenConnection()) {
@@ -285,7 +285,7 @@ namespace Renralio.Deviceshield.Data {
 
                 DateTime maxTime = DateTime.Now.Date;
 
-                if (maxDate.Rows.Count > 0) {
+                if (maxDate.Rows.Count > 0 && maxDate.Rows[0][0] != DBNull.Value) {
                     maxTime = (DateTime)maxDate.Rows[0][0];
                 }
                 conn.Close();

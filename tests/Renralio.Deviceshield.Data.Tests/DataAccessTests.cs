@@ -43,7 +43,8 @@ namespace Renralio.Deviceshield.Data.Tests
                 new string[] { "pc1", "corp" },
                 new string[] { "pc2", "corp" },
                 new string[] { "pc1", "corp" },
-                new string[] { "lab7", "lab" }
+                new string[] { "lab7", "lab" },
+                new string[] { "pc1", "lab" }
             });
 
             DeploymentDataAccess deployment = new DeploymentDataAccess();
@@ -52,11 +53,12 @@ namespace Renralio.Deviceshield.Data.Tests
             int corpId = (int)groups.Rows[0]["_ID"];
 
             DataTable computers = deployment.GetComputers();
-            Assert.Equal(new[] { "LAB7", "PC1", "PC2" }, Names(computers));
+            Assert.Equal(new[] { "LAB7", "PC1", "PC1", "PC2" }, Names(computers));
             Assert.Equal(corpId, (int)computers.Rows[1]["_PARENT"]);
             Assert.Equal((int)ComputerManager.ComputerFlags.Computer, (int)computers.Rows[1]["_FLAGS"]);
 
             Assert.Equal(new[] { "PC1", "PC2" }, Names(deployment.GetComputers("CORP")));
+            Assert.Equal(new[] { "LAB7", "PC1" }, Names(deployment.GetComputers("LAB")));
         }
 
         [Fact]

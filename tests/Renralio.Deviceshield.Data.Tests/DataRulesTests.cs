@@ -7,7 +7,7 @@ namespace Renralio.Deviceshield.Data.Tests
 {
     /// <summary>
     /// The rules the jobs rest on: the alert monitor's inline SQL, the whole-day report range and
-    /// the earliest date of an empty history.
+    /// the earliest and latest dates of an empty history.
     /// </summary>
     public class DataRulesTests : DatabaseTest
     {
@@ -58,9 +58,10 @@ namespace Renralio.Deviceshield.Data.Tests
         }
 
         [Fact]
-        public void MinDateOfAnEmptyHistoryIsTheYear2000()
+        public void DatesOfAnEmptyHistoryAreTheYear2000AndToday()
         {
             Assert.Equal(new DateTime(2000, 1, 1), new ReportingDataAccess().GetMinDate());
+            Assert.Equal(DateTime.Now.Date, new ReportingDataAccess().GetMaxDate());
         }
     }
 }
