@@ -134,9 +134,9 @@ namespace Renralio.Deviceshield.SystemService
                             catch (Exception exe)
                             {
                                 EventLog.WriteEntry(SystemServiceSettings.ServiceEventSource, "AlertsMonitor - Error running alert statement:  " + sql + Environment.NewLine + exe.Message, EventLogEntryType.Warning);
-                                // A failed alert query ends the whole pass, so the later
-                                // multi-operation alerts are not checked until the next tick.
-                                return;
+                                // A failed alert query skips only this alert; the later
+                                // multi-operation alerts are still checked.
+                                continue;
                             }
 
                             // When the query returns null or empty, no comparison runs and

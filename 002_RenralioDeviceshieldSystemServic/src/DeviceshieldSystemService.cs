@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.ServiceProcess;
@@ -68,6 +69,7 @@ namespace Renralio.Deviceshield.SystemService
 
         protected override void OnStop()
         {
+            startupTimer.Stop();
             if (emailController != null)
                 emailController.Stop();
             if (alertsMonitor != null)
@@ -79,6 +81,7 @@ namespace Renralio.Deviceshield.SystemService
         }
         protected override void OnShutdown()
         {
+            startupTimer.Stop();
             if (emailController != null)
                 emailController.Stop();
             if (alertsMonitor != null)
@@ -113,15 +116,19 @@ namespace Renralio.Deviceshield.SystemService
 				return;
 			}
 
+            startupTimer.Stop();
 			LaunchEmailController();
 			LaunchAlertsMonitor();
 			LaunchTcpController();
 
-            ChannelServices.RegisterChannel(new TcpChannel(32001));
+            // The console beside the service reaches the controller on this machine only.
+            IDictionary channelProperties = new Hashtable();
+            channelProperties["port"] = 32001;
+            channelProperties["bindTo"] = "127.0.0.1";
+            ChannelServices.RegisterChannel(new TcpChannel(channelProperties, null, null), Environment.OSVersion.Platform == PlatformID.Win32NT);
             RemotingServices.Marshal(tcpController, "DeviceshieldSystemService");
 
             log.WriteEntry("DeviceshieldSystemService has sucessfully started.", EventLogEntryType.Information);
-            startupTimer.Stop();
             return;
 		}
 
@@ -174,7 +181,7 @@ namespace Renralio.Deviceshield.SystemService
 			} 
 			catch(Exception e) 
 			{
-				EventLog.WriteEntry("DeviceShieldSource", "Error getting server settings: " + e.Message, EventLogEntryType.Information);
+				EventLog.WriteEntry("DeviceShieldSource", "Error getting server settings: " + e.Message, EventLogEntryType.Error);
 			}
 		}
         #endregion

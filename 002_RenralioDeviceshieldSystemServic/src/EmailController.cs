@@ -87,8 +87,7 @@ namespace Renralio.Deviceshield.SystemService
         public static void SendEmail(string subject, string body)
         {
             // Every failure, including unparsable port or boolean settings and SMTP errors, is
-            // caught and only written to the event log. Callers never see an exception and cannot
-            // tell whether the mail went out.
+            // caught and written to the event log as an error. Callers never see an exception.
             try
             {
                 DeviceshieldSystemService.SetServerSettings();
@@ -106,31 +105,33 @@ namespace Renralio.Deviceshield.SystemService
                 string reportFreq = settingsDA.GetSetting("MailFrequency", false);
 
                 // Use the information above to generate the email
-                MailMessage testMsg = new MailMessage(EmailAddress, EmailAddress);
-                testMsg.Subject = subject;
-                testMsg.Body = body;
-                testMsg.IsBodyHtml = true;
-                // Mono sends an ASCII body unencoded, in lines longer than SMTP allows; as UTF-8 it goes as base64
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                    testMsg.BodyEncoding = System.Text.Encoding.UTF8;
-
-                // Create the SmtpClient, providing it with the Server and Port
-                SmtpClient client = new SmtpClient(Server, PortNumber);
-                // If the SMTP server requires authentication, create the Credentials
-                if (IsAuthenticated)
+                using (MailMessage testMsg = new MailMessage(EmailAddress, EmailAddress))
                 {
-                    NetworkCredential SMTPUserInfo = new NetworkCredential(UserName, Password);
-                    client.Credentials = SMTPUserInfo;
+                    testMsg.Subject = subject;
+                    testMsg.Body = body;
+                    testMsg.IsBodyHtml = true;
+                    // Mono sends an ASCII body unencoded, in lines longer than SMTP allows; as UTF-8 it goes as base64
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                        testMsg.BodyEncoding = System.Text.Encoding.UTF8;
+
+                    // Create the SmtpClient, providing it with the Server and Port
+                    using (SmtpClient client = new SmtpClient(Server, PortNumber))
+                    {
+                        // If the SMTP server requires authentication, create the Credentials
+                        if (IsAuthenticated)
+                        {
+                            NetworkCredential SMTPUserInfo = new NetworkCredential(UserName, Password);
+                            client.Credentials = SMTPUserInfo;
+                        }
+                        // Send the email
+                        client.Send(testMsg);
+                    }
                 }
-                // Send the email
-                client.Send(testMsg);
                 System.Diagnostics.EventLog.WriteEntry("DeviceShieldSource", "Email successfully sent.", System.Diagnostics.EventLogEntryType.Information);
             }
             catch (Exception ex)
             {
-                // Failures are logged with the Information entry type, the same as successes, so
-                // they are only told apart by the message text.
-                System.Diagnostics.EventLog.WriteEntry("DeviceShieldSource", "Failure sending email: " + ex.Message, System.Diagnostics.EventLogEntryType.Information);
+                System.Diagnostics.EventLog.WriteEntry("DeviceShieldSource", "Failure sending email: " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
             }
         }
 
@@ -139,30 +140,36 @@ namespace Renralio.Deviceshield.SystemService
         /// </summary>
         private void emailTimer_Elapsed(object sender, ElapsedEventArgs e)
         {            
-            // Settings are read again on every tick, so a frequency changed while the service runs
-            // applies from the next 9am check.
-            DeviceshieldSystemService.SetServerSettings();
-            SettingsDataAccess settingsDA = new SettingsDataAccess();
-
-            // Retrieve email settings to be used to determine if a report should be sent out
-            string mailFrequency = settingsDA.GetSetting("MailFrequency", false);
-
-            /* Determines the frequency type, based on that frequency type send email on day where the
-             * Timer was run etc, daily: email should be sent out, weekly: send email out on Monday (beginning of the week)
-             * and monthly send email out on the 1st of the month.
-             */
-            if (mailFrequency == "Daily" || 
-                (mailFrequency == "Weekly" && DateTime.Now.DayOfWeek == DayOfWeek.Monday) ||
-                (mailFrequency == "Monthly" && DateTime.Now.Day == 1))
+            try
             {
-                // This method call creates the subject and html body and returns them as a list
-                List<string> subAndBody = GenerateReportMailSubjectAndBody(mailFrequency);
-                SendEmail(subAndBody[0], subAndBody[1]);
+                // Settings are read again on every tick, so a frequency changed while the service runs
+                // applies from the next 9am check.
+                DeviceshieldSystemService.SetServerSettings();
+                SettingsDataAccess settingsDA = new SettingsDataAccess();
+
+                // Retrieve email settings to be used to determine if a report should be sent out
+                string mailFrequency = settingsDA.GetSetting("MailFrequency", false);
+
+                /* Determines the frequency type, based on that frequency type send email on day where the
+                 * Timer was run etc, daily: email should be sent out, weekly: send email out on Monday (beginning of the week)
+                 * and monthly send email out on the 1st of the month.
+                 */
+                if (mailFrequency == "Daily" || 
+                    (mailFrequency == "Weekly" && DateTime.Now.DayOfWeek == DayOfWeek.Monday) ||
+                    (mailFrequency == "Monthly" && DateTime.Now.Day == 1))
+                {
+                    // This method call creates the subject and html body and returns them as a list
+                    List<string> subAndBody = GenerateReportMailSubjectAndBody(mailFrequency);
+                    SendEmail(subAndBody[0], subAndBody[1]);
+                }
             }
-            
-            // Remove the event handler from the timer and configure timer for next reports email
-            dailyTimer.Elapsed -= new ElapsedEventHandler(emailTimer_Elapsed);
-            ConfigureTimer();
+            finally
+            {
+                // Remove the event handler from the timer and configure timer for next reports email,
+                // also when the settings or the report could not be read
+                dailyTimer.Elapsed -= new ElapsedEventHandler(emailTimer_Elapsed);
+                ConfigureTimer();
+            }
         }
 
         /// <summary>
@@ -393,7 +400,7 @@ namespace Renralio.Deviceshield.SystemService
                 // stops at the last unit, so values are never indexed past "YB".
                 while (order < sizes.Length - 1 && len >= 1024)
                 {
-                    len = (int)(100 * len / (double)1024.0) / 100.0;
+                    len = (long)(100 * len / (double)1024.0) / 100.0;
                     order++;
                 }
                 // The "###,###,###.##" format drops trailing zeros and adds group separators, so

@@ -170,6 +170,11 @@ namespace Renralio.Deviceshield.SystemService
                 {
                     return;
                 }
+                catch (InvalidOperationException)
+                {
+                    // stopped before the first accept
+                    return;
+                }
 
                 TcpConnection connection = new TcpConnection(client);
                 connection.MessageReceived += new TcpMessageReceived(this.connection_MessageReceived);

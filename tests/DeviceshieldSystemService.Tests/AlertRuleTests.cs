@@ -94,6 +94,7 @@ namespace Renralio.Deviceshield.SystemService.Tests
         [InlineData(1536L, "1.5 KB")]
         [InlineData(1234567L, "1.17 MB")]
         [InlineData(5368709120L, "5 GB")]
+        [InlineData(32212254720L, "30 GB")]
         public void FileSizesReadInTheLargestWholeUnit(long size, string text)
         {
             Assert.Equal(text, EmailController.GetFileSizeAsString(size));

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -16,7 +18,7 @@ namespace Renralio.Deviceshield.SystemService.Tests
 {
     /// <summary>
     /// The service's jobs through its own classes: the alerts tick, the client server with its
-    /// HISTORY records, rules and stop requests, and the daily report mail.
+    /// HISTORY records, rules and stop requests, the start-up and the daily report mail.
     /// </summary>
     public class ServiceJobTests : ServiceTest
     {
@@ -128,6 +130,27 @@ namespace Renralio.Deviceshield.SystemService.Tests
                 RemotingServices.Disconnect(controller);
                 ChannelServices.UnregisterChannel(channel);
                 controller.Stop();
+            }
+        }
+
+        [Fact]
+        public void StartupLaunchesTheControllersOnceWhenTheRemotingPortIsTaken()
+        {
+            TcpListener taken = new TcpListener(IPAddress.Loopback, 32001);
+            taken.Start();
+            DeviceshieldSystemService service = new DeviceshieldSystemService();
+            System.Timers.Timer startupTimer = (System.Timers.Timer)typeof(DeviceshieldSystemService).GetField("startupTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service);
+            try
+            {
+                startupTimer.Interval = 600000;
+                startupTimer.Start();
+                Assert.Throws<TargetInvocationException>(() => typeof(DeviceshieldSystemService).GetMethod("startupTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, new object[] { null, null }));
+                Assert.False(startupTimer.Enabled);
+            }
+            finally
+            {
+                typeof(DeviceshieldSystemService).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
+                taken.Stop();
             }
         }
 
