@@ -73,20 +73,20 @@ namespace Renralio.HtmlReports
 			double colPercent;
 			double HTMLPercent;
 			
-			// This overwrites the stored width, so the ColumnWidth property now returns the
-			// per-cell width. Each column takes two cells (a spacer and a bar) plus one trailing
-			// spacer, e.g. 700 / (3*2+1) = 100 px for three columns.
-			columnWidth = columnWidth / ((columns.Count * 2) + 1);
+			// The per-cell width; the ColumnWidth property keeps the chart's. Each column takes two
+			// cells (a spacer and a bar) plus one trailing spacer, e.g. 700 / (3*2+1) = 100 px for
+			// three columns.
+			int columnWidth = this.columnWidth / ((columns.Count * 2) + 1);
 			
 			htmlCode += "<tr>";
 			foreach(Column c in columns)
 			{
-				HTMLPercent = c.ColumnData / totalValue;
+				HTMLPercent = totalValue == 0 ? 0 : c.ColumnData / totalValue;
 				colPercent = HTMLPercent * 100;
 				// Rounded to a whole percent, so the labels may not add up to exactly 100.
 				colPercent = Convert.ToInt32(Math.Round(colPercent));
 				
-				colHeight = c.ColumnData / totalValue;
+				colHeight = totalValue == 0 ? 0 : c.ColumnData / totalValue;
 
 				colHeight = Convert.ToInt32(Math.Round(colHeight * ColumnHeight));
 				

@@ -71,7 +71,9 @@ namespace Renralio.HtmlReports.Tests
             Assert.Contains(">25%</div>", html);
             Assert.Contains(">75%</div>", html);
             Assert.Contains(">USB</td>", html);
-            Assert.Equal(140, chart.ColumnWidth);
+            Assert.Contains(" width='140' ", html);
+            Assert.Equal(html, chart.GenerateHtmlCode());
+            Assert.Equal(700, chart.ColumnWidth);
         }
 
         [Fact]
@@ -85,6 +87,10 @@ namespace Renralio.HtmlReports.Tests
 
             Assert.Contains(">33%</div>", html);
             Assert.Contains(">67%</div>", html);
+
+            ColumnChart zeros = new ColumnChart(700, 300);
+            zeros.AddColumn("a", Color.Blue, 0, Color.Black);
+            Assert.Contains("height:0px;", zeros.GenerateHtmlCode());
         }
 
         [Fact]
@@ -101,6 +107,10 @@ namespace Renralio.HtmlReports.Tests
             Assert.Contains("width:66%; background-color", html);
             Assert.Contains("width:1%; background-color", html);
             Assert.Contains("height:26%;", html);
+
+            BarChart zeros = new BarChart();
+            zeros.AddRow("USB", Color.Blue, 0, Color.Black, Color.Black);
+            Assert.Contains("width:1%; background-color", zeros.GenerateHtmlCode());
         }
     }
 }
