@@ -154,7 +154,7 @@ namespace Renralio.Deviceshield.Deployment
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show("Unable to load PC:  " + (string)computerRow["_NAME"] +
+                    MessageBox.Show("Unable to load PC:  " + computerRow["_NAME"] +
                         ".  This computer will not be added to the deployment tree.\n" +
                         "Error Message:  " + e.Message,
                         "Error Loading Computer", MessageBoxButtons.OK, MessageBoxIcon.Error);

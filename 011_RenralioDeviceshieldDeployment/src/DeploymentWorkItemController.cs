@@ -435,9 +435,9 @@ namespace Renralio.Deviceshield.Deployment
 
         public void CancelDeployment()
         {
-            // Aborts the worker and waits up to one second for it. Setting null below makes the
-            // next operation start a fresh thread.
-            if (deploymentThread.ThreadState == ThreadState.Running)
+            // Aborts the worker, also while it sleeps or waits, and waits up to one second for it.
+            // Setting null below makes the next operation start a fresh thread.
+            if (deploymentThread.IsAlive)
             {
                 deploymentThread.Abort();
                 deploymentThread.Join(1000);
@@ -493,17 +493,18 @@ namespace Renralio.Deviceshield.Deployment
                 try
                 {
                     // Open new MSI and change SERVER property in database..
-                    Database msiDb = new Database(destinationPath, Database.OpenMode.Transact);
+                    using (Database msiDb = new Database(destinationPath, Database.OpenMode.Transact))
+                    {
+                        using (Fenriren.MSI.View msiView = msiDb.OpenView("UPDATE Property SET Value='" + this.serverName + "' WHERE Property='SERVER'"))
+                        {
+                            msiView.Execute();
+                            msiView.Close();
+                        }
 
-                    Fenriren.MSI.View msiView = msiDb.OpenView("UPDATE Property SET Value='" + this.serverName + "' WHERE Property='SERVER'");
-                    msiView.Execute();
-                    msiView.Close();
-                    msiView.Dispose();
-
-                    // The property change is written only when the transacted database is
-                    // committed.
-                    msiDb.Commit();
-                    msiDb.Dispose();
+                        // The property change is written only when the transacted database is
+                        // committed.
+                        msiDb.Commit();
+                    }
                 }
                 catch (Exception e)
                 {

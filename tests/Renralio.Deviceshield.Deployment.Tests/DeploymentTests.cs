@@ -119,9 +119,10 @@ namespace Renralio.Deviceshield.Deployment.Tests
 
         /// <summary>
         /// Clicks the ribbon tool and returns the lines of its status window, closed once the
-        /// operation is complete or has stopped; message boxes are closed, their captions kept.
+        /// operation is complete or has stopped, or cancelled once it shows the given line; message
+        /// boxes are closed, their captions kept.
         /// </summary>
-        private string[] Click(string tool)
+        private string[] Click(string tool, string cancelAt = null)
         {
             string[] lines = null;
             DateTime giveUp = DateTime.Now.AddSeconds(30);
@@ -141,7 +142,7 @@ namespace Renralio.Deviceshield.Deployment.Tests
                         {
                             TextBox text = form.Controls.OfType<TextBox>().Single();
                             Button close = form.Controls.OfType<Button>().Single(b => b.Text == "Close");
-                            if (close.Enabled || text.Text.Contains("sales team") || DateTime.Now > giveUp)
+                            if (close.Enabled || text.Text.Contains("sales team") || DateTime.Now > giveUp || (cancelAt != null && text.Text.Contains(cancelAt)))
                             {
                                 lines = text.Lines.Where(l => l.Length > 0).ToArray();
                                 form.Controls.OfType<Button>().Single(b => b.Enabled).PerformClick();
@@ -277,6 +278,23 @@ namespace Renralio.Deviceshield.Deployment.Tests
             Assert.Equal(new[] { "PC2|9" }, Flags());
             Assert.Equal(new[] { "Unable to Delete All Computers" }, this.messages);
             Assert.NotNull(this.Explorer.EntireNetworkNode.Nodes["CORP"].Nodes["PC2"]);
+        }
+
+        [Fact]
+        public void CancelStopsARemovalThatWaitsForTheClientToStop()
+        {
+            this.Network("CORP", new[] { "PC1" });
+            ClientController.Install("PC1");
+            ClientController.Start("PC1");
+            Execute("UPDATE pc SET _flags = 9 WHERE _name = 'PC1'");
+            this.Explorer.RefreshView();
+            this.Select("CORP", "PC1");
+
+            this.Click("Remove", "Stopping client...");
+            System.Threading.Thread.Sleep(3000);
+
+            Assert.Equal(DeviceshieldClientStatus.Stopped, ClientController.CheckStatus("PC1"));
+            Assert.Equal(new[] { "PC1|9" }, Flags());
         }
 
         [Fact]
