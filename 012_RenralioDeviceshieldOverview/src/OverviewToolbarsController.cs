@@ -85,16 +85,20 @@ namespace Renralio.Deviceshield.Overview
         }
         private void alertTool_ToolClick(object sender, ToolClickEventArgs e)
         {
-            AlertsWizardForm frm = new AlertsWizardForm();
-            // Modal; blocks the ribbon until the wizard closes.
-            frm.ShowDialog();
+            using (AlertsWizardForm frm = new AlertsWizardForm())
+            {
+                // Modal; blocks the ribbon until the wizard closes.
+                frm.ShowDialog();
+            }
         }
         void serviceTool_ToolClick(object sender, ToolClickEventArgs e)
         {
             OverviewWorkItemController oController = (OverviewWorkItemController)
                 (this.WorkItem as OverviewWorkItem).Controller;
-            DeviceshieldServiceForm frm = new DeviceshieldServiceForm(oController);
-            frm.ShowDialog();
+            using (DeviceshieldServiceForm frm = new DeviceshieldServiceForm(oController))
+            {
+                frm.ShowDialog();
+            }
         }
         void emailTool_ToolClick(object sender, ToolClickEventArgs e)
         {

@@ -87,10 +87,12 @@ namespace Renralio.Deviceshield.Overview
             if (wanIpAddress == null || wanIpAddress == "")
             {
                 // Get IP address
-                WebClient wClient = new WebClient();
-                Stream dataStream = wClient.OpenRead("http://www.vendor.example/ip.asp");
-                StreamReader sr = new StreamReader(dataStream);
-                wanIpAddress = sr.ReadToEnd();
+                using (WebClient wClient = new WebClient())
+                using (Stream dataStream = wClient.OpenRead("http://www.vendor.example/ip.asp"))
+                using (StreamReader sr = new StreamReader(dataStream))
+                {
+                    wanIpAddress = sr.ReadToEnd();
+                }
             }
             return wanIpAddress;
         }
@@ -293,17 +295,19 @@ namespace Renralio.Deviceshield.Overview
 
                 try
                 {
-                    Database db = new Database(msiLocation, Database.OpenMode.Transact);
-                    // Single quotes are stripped from the name because it is embedded inside a
-                    // quoted SQL literal.
-                    Fenriren.MSI.View view = db.OpenView("UPDATE Property SET Value='" + this.serverName.Replace("'", "") + "' WHERE Property='SERVER'");
-                    view.Execute();
-                    view.Close();
-                    view.Dispose();
-                    // In Transact mode the update is written only on Commit, so it must come
-                    // before Dispose.
-                    db.Commit();
-                    db.Dispose();
+                    using (Database db = new Database(msiLocation, Database.OpenMode.Transact))
+                    {
+                        // Single quotes are stripped from the name because it is embedded inside a
+                        // quoted SQL literal.
+                        using (Fenriren.MSI.View view = db.OpenView("UPDATE Property SET Value='" + this.serverName.Replace("'", "") + "' WHERE Property='SERVER'"))
+                        {
+                            view.Execute();
+                            view.Close();
+                        }
+                        // In Transact mode the update is written only on Commit, so it must come
+                        // before Dispose.
+                        db.Commit();
+                    }
                 }
                 catch (Exception e)
                 {

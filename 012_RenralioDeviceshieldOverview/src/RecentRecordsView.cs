@@ -104,11 +104,12 @@ namespace Renralio.Deviceshield.Overview
                                 this.resultPictureBox.Image = global::Renralio.Deviceshield.Overview.Properties.Resources.blocked_32;
                             }
                         }
-                        else
+                        else if (recordIndex != 0)
                         {
-                            // An event without _FLAGS sends the view back to the newest event. The
-                            // return stops the button logic below from running again with the old
-                            // index after the nested call has already set the buttons.
+                            // An older event without _FLAGS sends the view back to the newest event
+                            // (the newest is shown without a result icon). The return stops the
+                            // button logic below from running again with the old index after the
+                            // nested call has already set the buttons.
                             this.currentRecordIndex = 0;
                             this.ShowRecord(this.currentRecordIndex);
                             return;
@@ -133,6 +134,8 @@ namespace Renralio.Deviceshield.Overview
                         RadialGaugeNeedle minuteNeedle = (gauge.Scales[1].Markers[0] as RadialGaugeNeedle);
                         hourNeedle.Value = DateTime.Now.Hour + (DateTime.Now.Minute / 60.0);
                         minuteNeedle.Value = (double)DateTime.Now.Minute;                        
+                        // The sample record has no newer or older event to step to.
+                        return;
                     }
                     this.nex2tButton.Enabled = true;
                     this.nextButton.Enabled = true;

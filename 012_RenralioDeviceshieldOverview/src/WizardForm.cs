@@ -263,14 +263,22 @@ namespace Renralio.Deviceshield.Overview
 
                 foreach (DataRow row in computers.Rows)
                 {
-                    var rowName = (string)row["_NAME"];
-
-                    // Computers that already have the client are left out of the tree.
-                    if (!IsClientInstalled((int)row["_FLAGS"]))
+                    // A computer that can't be shown (no name or flags, or no group in the tree)
+                    // is left out; the others are still listed.
+                    try
                     {
-                        UltraTreeNode rowNode = new UltraTreeNode(row["_ID"].ToString(), rowName);
-                        rowNode.LeftImages.Add(Properties.Resources.computer16);
-                        this.deploymentTree.Nodes[row["_PARENT"].ToString()].Nodes.Add(rowNode);
+                        var rowName = (string)row["_NAME"];
+
+                        // Computers that already have the client are left out of the tree.
+                        if (!IsClientInstalled((int)row["_FLAGS"]))
+                        {
+                            UltraTreeNode rowNode = new UltraTreeNode(row["_ID"].ToString(), rowName);
+                            rowNode.LeftImages.Add(Properties.Resources.computer16);
+                            this.deploymentTree.Nodes[row["_PARENT"].ToString()].Nodes.Add(rowNode);
+                        }
+                    }
+                    catch
+                    {
                     }
                 }
             }

@@ -258,16 +258,22 @@ namespace Renralio.Deviceshield.Overview.Tests
         public void RecentRecordsShowTheNewestRecordAndStepToOlderOnes()
         {
             DateTime today = DateTime.Today;
-            AddHistory(today.AddHours(8), "bob", "doc", "USB", Download, 2048, 0);
-            AddHistory(today.AddHours(14.5), "ann", "pdf", "CD-ROM", Upload, 1 << 20, 1);
-            AddHistory(today.AddHours(10), "carl", "xls", "USB", Upload, 1 << 20, 0);
             Form form = new Form();
             RecentRecordsView view = new RecentRecordsView();
             form.Controls.Add(view);
             form.Show();
-            view.RefreshView();
             Button newer = Field<Button>(view, "nextButton");
             Button older = Field<Button>(view, "nex2tButton");
+            // An empty history shows the sample record, with nothing to step to.
+            view.RefreshView();
+            Assert.Equal("John Smith", Field<Label>(view, "userLabel").Text);
+            Assert.False(older.Enabled);
+            Assert.False(newer.Enabled);
+
+            AddHistory(today.AddHours(8), "bob", "doc", "USB", Download, 2048, 0);
+            AddHistory(today.AddHours(14.5), "ann", "pdf", "CD-ROM", Upload, 1 << 20, 1);
+            AddHistory(today.AddHours(10), "carl", "xls", "USB", Upload, 1 << 20, 0);
+            view.RefreshView();
             RadialGauge clock = (RadialGauge)Field<Infragistics.Win.UltraWinGauge.UltraGauge>(view, "clockGauge").Gauges[0];
 
             Assert.Equal("ann", Field<Label>(view, "userLabel").Text);
@@ -289,6 +295,11 @@ namespace Renralio.Deviceshield.Overview.Tests
             Assert.True(newer.Enabled);
             newer.PerformClick();
             Assert.Equal("carl", Field<Label>(view, "userLabel").Text);
+
+            // The newest record without flags is shown all the same.
+            Execute("UPDATE history SET _flags = NULL WHERE _user = 'ann'");
+            view.RefreshView();
+            Assert.Equal("ann", Field<Label>(view, "userLabel").Text);
             form.Close();
         }
 
@@ -334,6 +345,8 @@ namespace Renralio.Deviceshield.Overview.Tests
             DeploymentDataAccess deployment = new DeploymentDataAccess();
             int corp = (int)deployment.GetGroups().Rows[0]["_ID"];
             deployment.UpdateComputer("PC3", corp, "", "", (int)PCFlags.DeviceshieldClientDeployed);
+            // A computer whose group is gone, listed first: the others are listed all the same.
+            Execute("INSERT INTO pc (_name, _parent, _flags) VALUES ('ALPHA', 999, 1)");
             Directory.CreateDirectory(Path.Combine(this.folder, "hosts", "PC2", "ADMIN$"));
             WizardForm wizard = ShowWizardAtDeployment(LoadConsole());
             WizardBase.WizardControl control = Field<WizardBase.WizardControl>(wizard, "wizardControl");
