@@ -29,8 +29,9 @@ namespace Renralio.Deviceshield.Policies
             InitializeComponent();
             this.workItem = workItem;
             // The broker is a singleton, so a policy added from any view raises PolicyAddedHandler
-            // here.
+            // here until the view is disposed.
             DataAccessEventBroker.Instance.PolicyAdded += new EventHandler<StringEventArgs>(this.PolicyAddedHandler);
+            this.Disposed += delegate { DataAccessEventBroker.Instance.PolicyAdded -= new EventHandler<StringEventArgs>(this.PolicyAddedHandler); };
             Paint += new PaintEventHandler(PoliciesExplorerView_Paint);
         }
 
@@ -142,8 +143,10 @@ namespace Renralio.Deviceshield.Policies
 
         private void newPolicyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewPolicyForm newPolicyForm = new NewPolicyForm(this.WorkItem);
-            newPolicyForm.ShowDialog();
+            using (NewPolicyForm newPolicyForm = new NewPolicyForm(this.WorkItem))
+            {
+                newPolicyForm.ShowDialog();
+            }
         }
 
         private void deletePolicyToolStripMenuItem_Click(object sender, EventArgs e)

@@ -113,8 +113,7 @@ namespace Renralio.Deviceshield.Policies
 
         private void LoadRules()
         {
-            // Any row that fails to convert ends the whole loop. The exception is swallowed, and
-            // rules already attached stay in place.
+            // A failure to read the rules is swallowed, and rules already attached stay in place.
             try
             {
                 PoliciesDataAccess policiesDataAccess = new PoliciesDataAccess();
@@ -122,52 +121,59 @@ namespace Renralio.Deviceshield.Policies
 
                 foreach (DataRow dataRule in rules.Rows)
                 {
-                    int ruleId = (int)dataRule["_ID"];
-                    int policy = (int)dataRule["_POLICY"];
-                    // A _TYPE with no case below leaves rule null, and the row is skipped.
-                    RuleType ruleType = (RuleType)dataRule["_TYPE"];
-                    string ruleName = (string)dataRule["_NAME"];
-                    string ruleAlias = (string)dataRule["_ALIAS"];
-                    int ruleAccess = (int)dataRule["_ACCESS"];
-                    int ruleFlags = (int)dataRule["_FLAGS"];
-                    // Any nonzero _ENCRYPT counts as true.
-                    bool ruleEncrypt = Convert.ToBoolean((int)dataRule["_ENCRYPT"]);
-
-                    Rule rule = null;
-
-                    switch (ruleType)
+                    // A row that fails to convert is skipped; the later rows still load.
+                    try
                     {
-                        case RuleType.Port:
-                            rule = new PortRule(ruleName, ruleAlias, ruleAccess, ruleFlags, ruleEncrypt);
-                            break;
+                        int ruleId = (int)dataRule["_ID"];
+                        int policy = (int)dataRule["_POLICY"];
+                        // A _TYPE with no case below leaves rule null, and the row is skipped.
+                        RuleType ruleType = (RuleType)dataRule["_TYPE"];
+                        string ruleName = (string)dataRule["_NAME"];
+                        string ruleAlias = (string)dataRule["_ALIAS"];
+                        int ruleAccess = (int)dataRule["_ACCESS"];
+                        int ruleFlags = (int)dataRule["_FLAGS"];
+                        // Any nonzero _ENCRYPT counts as true.
+                        bool ruleEncrypt = Convert.ToBoolean((int)dataRule["_ENCRYPT"]);
 
-                        case RuleType.Device:
-                            rule = new DeviceRule(ruleName, ruleAlias, ruleAccess, ruleFlags, ruleEncrypt);
-                            break;
+                        Rule rule = null;
 
-                        case RuleType.DeviceModel:
-                            // Only the exact alias "DeviceModelRule" passes false; every other
-                            // alias passes true.
-                            if (ruleAlias == "DeviceModelRule")
-                                rule = new DeviceModelRule(ruleName, false, ruleAccess, ruleFlags, ruleEncrypt);
-                            else
-                                rule = new DeviceModelRule(ruleName, true, ruleAccess, ruleFlags, ruleEncrypt);
-                            break;
+                        switch (ruleType)
+                        {
+                            case RuleType.Port:
+                                rule = new PortRule(ruleName, ruleAlias, ruleAccess, ruleFlags, ruleEncrypt);
+                                break;
 
-                        case RuleType.FileType:
-                            rule = new FileTypeRule(ruleName, ruleAccess, ruleFlags, ruleEncrypt);
-                            break;
+                            case RuleType.Device:
+                                rule = new DeviceRule(ruleName, ruleAlias, ruleAccess, ruleFlags, ruleEncrypt);
+                                break;
+
+                            case RuleType.DeviceModel:
+                                // Only the exact alias "DeviceModelRule" passes false; every other
+                                // alias passes true.
+                                if (ruleAlias == "DeviceModelRule")
+                                    rule = new DeviceModelRule(ruleName, false, ruleAccess, ruleFlags, ruleEncrypt);
+                                else
+                                    rule = new DeviceModelRule(ruleName, true, ruleAccess, ruleFlags, ruleEncrypt);
+                                break;
+
+                            case RuleType.FileType:
+                                rule = new FileTypeRule(ruleName, ruleAccess, ruleFlags, ruleEncrypt);
+                                break;
+                        }
+
+                        if (rule != null)
+                        {
+                            // Encryption is set again after construction, so every rule type ends up
+                            // with the stored value whatever its constructor did with it.
+                            rule.DoEncrypt = ruleEncrypt;
+                            Policy thisPolicy = EveryonePolicy.Instance.FindPolicy(policy);
+                            // A rule whose policy id matches no loaded policy is dropped.
+                            if (thisPolicy != null)
+                                thisPolicy.Rules.Add(rule);
+                        }
                     }
-
-                    if (rule != null)
+                    catch (Exception)
                     {
-                        // Encryption is set again after construction, so every rule type ends up
-                        // with the stored value whatever its constructor did with it.
-                        rule.DoEncrypt = ruleEncrypt;
-                        Policy thisPolicy = EveryonePolicy.Instance.FindPolicy(policy);
-                        // A rule whose policy id matches no loaded policy is dropped.
-                        if (thisPolicy != null)
-                            thisPolicy.Rules.Add(rule);
                     }
                 }
             }

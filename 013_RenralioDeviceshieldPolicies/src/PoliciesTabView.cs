@@ -263,8 +263,12 @@ namespace Renralio.Deviceshield.Policies
                 UltraListViewItem ulvi = this.rulesListView.ItemFromPoint(e.Location);
                 if (ulvi != null)
                 {
-                    // The item is added without clearing, so earlier selected items stay selected
-                    // when the menu opens.
+                    // An item outside the selection becomes the only selected one, so the menu acts
+                    // on the rule clicked; on a selected item the selection stays.
+                    if (!ulvi.IsSelected)
+                    {
+                        rulesListView.SelectedItems.Clear();
+                    }
                     rulesListView.SelectedItems.Add(ulvi);
                 }
             }

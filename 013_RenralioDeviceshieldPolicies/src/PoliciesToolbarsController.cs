@@ -236,8 +236,10 @@ namespace Renralio.Deviceshield.Policies
 
 		void newPolicy_ToolClick(object sender, ToolClickEventArgs e)
 		{
-			NewPolicyForm newPolicyForm = new NewPolicyForm(this.WorkItem);
-			newPolicyForm.ShowDialog();
+			using (NewPolicyForm newPolicyForm = new NewPolicyForm(this.WorkItem))
+			{
+				newPolicyForm.ShowDialog();
+			}
 		}
 
 		/// <summary>

@@ -52,6 +52,8 @@ namespace Renralio.Deviceshield.Policies
         /// </summary>
         private void DeletePolicy(Policy policy)
         {
+            if (policy == null)
+                return;
             if (policy != null && policy.Children.Count > 0)
             {
                 for (int i = 0; i < policy.Children.Count; i++)

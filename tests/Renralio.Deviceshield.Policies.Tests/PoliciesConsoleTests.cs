@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
@@ -122,6 +123,23 @@ namespace Renralio.Deviceshield.Policies.Tests
             Assert.Equal(new[] { "CD_DVD" }, ConsoleFixture.Query("SELECT _name FROM rules"));
             Assert.Null(this.rules.Groups["Port Rules"].Items["USB"]);
             Assert.NotNull(this.rules.Groups["Device Rules"].Items["CD_DVD"]);
+        }
+
+        [Fact]
+        public void ContextMenuDeletesTheRuleRightClickedOutsideTheSelection()
+        {
+            this.Load("('Sales', 0, 2)", "(1, 1, 'USB', 'USB Ports', 1108, 256, 0), (1, 2, 'CD_DVD', 'CD/DVD Drives', 1108, 256, 0)", "Sales");
+            this.rules.SelectedItems.Add(this.rules.Groups["Port Rules"].Items["USB"]);
+            Application.DoEvents();
+
+            ListViewItem shown = (ListViewItem)typeof(UltraListViewItem).GetProperty("ListViewItem", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(this.rules.Groups["Device Rules"].Items["CD_DVD"]);
+            typeof(PoliciesTabView).GetMethod("rulesListView_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.console.Module.TabView,
+                new object[] { this.rules, new MouseEventArgs(MouseButtons.Right, 1, shown.Bounds.X + 5, shown.Bounds.Y + 5, 0) });
+            Application.DoEvents();
+            this.rules.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "&Delete Rule...").PerformClick();
+
+            Assert.Equal(new[] { "USB" }, ConsoleFixture.Query("SELECT _name FROM rules"));
         }
 
         [Fact]

@@ -41,6 +41,11 @@ namespace Infragistics.Win.UltraWinListView
 
         public object Tag { get; set; }
 
+        public bool IsSelected
+        {
+            get { return this.ListViewItem.Selected; }
+        }
+
         /// <summary>Image and font of the item.</summary>
         public Infragistics.Win.Appearance Appearance
         {
