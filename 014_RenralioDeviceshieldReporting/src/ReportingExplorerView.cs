@@ -259,15 +259,17 @@ namespace Renralio.Deviceshield.Reporting
             // is found by text, not by index.
             if (customComboBox.Text == "< Create New Report >")
             {
-                ReportWizardForm wizard = new ReportWizardForm();
-                // ShowDialog blocks until the wizard closes, so the list is rebuilt only after any
-                // new report has been saved.
-                wizard.ShowDialog();
+                using (ReportWizardForm wizard = new ReportWizardForm())
+                {
+                    // ShowDialog blocks until the wizard closes, so the list is rebuilt only after any
+                    // new report has been saved.
+                    wizard.ShowDialog();
 
-                // Re-populate the list and select the new report.
-                Initialize();
-                if (wizard.ReportName != null && wizard.ReportName != "")
-                    customComboBox.Text = wizard.ReportName;
+                    // Re-populate the list and select the new report.
+                    Initialize();
+                    if (wizard.ReportName != null && wizard.ReportName != "")
+                        customComboBox.Text = wizard.ReportName;
+                }
             }
         }
     }

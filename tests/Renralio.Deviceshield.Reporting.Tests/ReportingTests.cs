@@ -218,8 +218,13 @@ namespace Renralio.Deviceshield.Reporting.Tests
             grid = Grid(Generate("detailed", "computer", "PC2", Start, End));
             Assert.Equal(new[] { "b.pdf", "c.docx" }, Column(grid, "_FILE"));
 
-            // A graphical report after the grid one shows the charts again.
+            // A graphical report after the grid one shows the charts again: of the network, a user
+            // or a computer.
             Assert.IsType<ChartReportingTabView>(Generate("graphical", "network", null, Start, End));
+            Generate("detailed", "network", null, Start, End);
+            Assert.Equal("pdf=1", Bound(Charts(Generate("graphical", "user", "bob", Start, End))[3]));
+            Generate("detailed", "network", null, Start, End);
+            Assert.Equal("docx=1 pdf=1", Bound(Charts(Generate("graphical", "computer", "PC2", Start, End))[3]));
         }
 
         [Fact]
