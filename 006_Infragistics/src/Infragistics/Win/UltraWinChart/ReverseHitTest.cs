@@ -22,12 +22,13 @@ namespace Infragistics.Win.UltraWinChart
 
         /// <summary>
         /// The centre is the integer mean of the points, truncated. For example, (0,0), (3,0),
-        /// (0,4) sum to (3,4), giving (1,1) after construction. A null hull leaves the centre as it
-        /// was.
+        /// (0,4) sum to (3,4), giving (1,1), whatever the centre was before. A null hull leaves the
+        /// centre as it was.
         /// </summary>
         public Point[] Hull { get { return _Hull; } set { _Hull = value;
             if ( _Hull != null )
             {
+                _Center = Point.Empty;
                 foreach ( Point p in _Hull )
                 {
                     _Center.X += p.X;
