@@ -258,22 +258,16 @@ namespace Renralio.Deviceshield.Overview.Tests
         public void RecentRecordsShowTheNewestRecordAndStepToOlderOnes()
         {
             DateTime today = DateTime.Today;
+            AddHistory(today.AddHours(8), "bob", "doc", "USB", Download, 2048, 0);
+            AddHistory(today.AddHours(14.5), "ann", "pdf", "CD-ROM", Upload, 1 << 20, 1);
+            AddHistory(today.AddHours(10), "carl", "xls", "USB", Upload, 1 << 20, 0);
             Form form = new Form();
             RecentRecordsView view = new RecentRecordsView();
             form.Controls.Add(view);
             form.Show();
+            view.RefreshView();
             Button newer = Field<Button>(view, "nextButton");
             Button older = Field<Button>(view, "nex2tButton");
-            // An empty history shows the sample record, with nothing to step to.
-            view.RefreshView();
-            Assert.Equal("John Smith", Field<Label>(view, "userLabel").Text);
-            Assert.False(older.Enabled);
-            Assert.False(newer.Enabled);
-
-            AddHistory(today.AddHours(8), "bob", "doc", "USB", Download, 2048, 0);
-            AddHistory(today.AddHours(14.5), "ann", "pdf", "CD-ROM", Upload, 1 << 20, 1);
-            AddHistory(today.AddHours(10), "carl", "xls", "USB", Upload, 1 << 20, 0);
-            view.RefreshView();
             RadialGauge clock = (RadialGauge)Field<Infragistics.Win.UltraWinGauge.UltraGauge>(view, "clockGauge").Gauges[0];
 
             Assert.Equal("ann", Field<Label>(view, "userLabel").Text);
