@@ -86,7 +86,7 @@ namespace Renralio.HtmlReports
 				// Rounded to a whole percent, so the labels may not add up to exactly 100.
 				colPercent = Convert.ToInt32(Math.Round(colPercent));
 				
-				colHeight = totalValue == 0 ? 0 : c.ColumnData / totalValue;
+				colHeight = HTMLPercent;
 
 				colHeight = Convert.ToInt32(Math.Round(colHeight * ColumnHeight));
 				

@@ -54,7 +54,7 @@ namespace Renralio.Deviceshield.Policies
         {
             if (policy == null)
                 return;
-            if (policy != null && policy.Children.Count > 0)
+            if (policy.Children.Count > 0)
             {
                 for (int i = 0; i < policy.Children.Count; i++)
                     DeletePolicy(policy.Children[i]);
