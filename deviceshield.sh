@@ -44,7 +44,7 @@ start_standins() {
 }
 
 # The database "DeviceShield": PostgreSQL (own data folder under .state/pg, 127.0.0.1:54329) loaded
-# from 010_RenralioDeviceshieldData/sql/*.sql, reloaded from scratch when those files change, and the
+# from Renralio.Deviceshield.Data/sql/*.sql, reloaded from scratch when those files change, and the
 # SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:14330 that hands the product's calls on to it.
 PG_PORT=54329
 SQL_PORT=14330
@@ -62,12 +62,12 @@ start_database() {
   fi
   as_pg "$pgbin/pg_ctl" -D "$pg/data" status >/dev/null 2>&1 ||
     as_pg "$pgbin/pg_ctl" -D "$pg/data" -l "$pg/postgres.log" -w start >/dev/null
-  sum=$({ cat 010_RenralioDeviceshieldData/sql/*.sql 2>/dev/null || true; } | sha1sum | cut -d' ' -f1)
+  sum=$({ cat Renralio.Deviceshield.Data/sql/*.sql 2>/dev/null || true; } | sha1sum | cut -d' ' -f1)
   if [ "$(cat "$pg/sql.sha1" 2>/dev/null)" != "$sum" ] ||
      [ -z "$(psql_pg -tAc "SELECT 1 FROM pg_database WHERE datname = 'deviceshield'")" ]; then
     echo "Loading the database deviceshield"
     psql_pg -c "DROP DATABASE IF EXISTS deviceshield WITH (FORCE)" -c "CREATE DATABASE deviceshield"
-    for f in 010_RenralioDeviceshieldData/sql/*.sql; do
+    for f in Renralio.Deviceshield.Data/sql/*.sql; do
       [ -f "$f" ] && psql_pg -d deviceshield -f "$f"
     done
     echo "$sum" >"$pg/sql.sha1"
