@@ -1,5 +1,5 @@
 // Stands in for the Infragistics WinForms gauge (Infragistics.UltraGauge.Resources): the event data
-// and collections that the first commit's gauge fragments (003_Infragistics) name.
+// and collections that the gauge sources in Infragistics/UltraGauge name.
 using System;
 using System.Collections.ObjectModel;
 
