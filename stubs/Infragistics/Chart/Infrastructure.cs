@@ -1,5 +1,5 @@
 // Stands in for the Infragistics WinForms chart: the types the first commit's UltraChart.cs and
-// ReverseHitTest.cs fragments (006_Infragistics) build on.
+// ReverseHitTest.cs sources in Infragistics/Win/UltraWinChart build on.
 using System;
 using System.ComponentModel;
 using Infragistics.UltraChart.Shared.Styles;

@@ -1,5 +1,5 @@
 // Stands in for the Infragistics WinForms chart (Infragistics.Win.UltraWinChart.UltraChart): the
-// part of the control that the first commit's fragment (006 UltraChart.cs) leaves out: its settings,
+// part of the control that the source in Infragistics/Win/UltraWinChart/UltraChart.cs leaves out: its settings,
 // data binding, the invalid-data event, painting and printing. The drawing is in ChartPainter.cs.
 using System;
 using System.ComponentModel;
