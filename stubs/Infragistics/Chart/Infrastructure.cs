@@ -1,4 +1,4 @@
-// Stands in for the Infragistics WinForms chart: the types the first commit's UltraChart.cs and
+// Stands in for the Infragistics WinForms chart: the types that the UltraChart.cs and
 // ReverseHitTest.cs sources in Infragistics/Win/UltraWinChart build on.
 using System;
 using System.ComponentModel;
