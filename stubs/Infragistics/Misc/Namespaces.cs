@@ -1,5 +1,5 @@
-// Stands in for the Infragistics WinForms controls: namespaces that the first commit imports
-// (005 AuditedDataTabViewPresenter.cs, 013 SettingsTabView.cs, 014 ReportingWorkItemController.cs)
+// Stands in for the Infragistics WinForms controls: namespaces that the modules import
+// (AuditedDataTabViewPresenter.cs, the Policies' SettingsTabView.cs, ReportingWorkItemController.cs)
 // without using any type from them; each exists through one internal marker.
 namespace Infragistics.Win.UltraWinTabControl
 {

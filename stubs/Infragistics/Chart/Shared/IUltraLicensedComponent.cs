@@ -1,5 +1,5 @@
 // Stands in for the Infragistics WinForms controls (Infragistics.Win): the marker of a control
-// sold under the vendor's licence, which the first commit's UltraChart.cs fragment names.
+// sold under the vendor's licence, which Infragistics/Win/UltraWinChart/UltraChart.cs names.
 namespace Infragistics.Win
 {
     /// <summary>A control under the vendor's licence.</summary>
