@@ -7,9 +7,7 @@ namespace Renralio.Deviceshield.SystemService
         private static void Main()
         {
             ServiceBase[] servicesToRun;
-            var services = new ServiceBase[1];
-            services[0] = new DeviceshieldSystemService();
-            servicesToRun = services;
+            servicesToRun = new ServiceBase[] { new DeviceshieldSystemService() };
             // Blocks until the service stops; must be started by the service control manager.
             ServiceBase.Run(servicesToRun);
         }
