@@ -60,7 +60,6 @@ namespace Renralio.Deviceshield.SystemService
 
         protected override void OnStart(string[] args)
         {
-            Process proc = Process.GetCurrentProcess();
             Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(DeviceshieldSystemService).Assembly.Location));
 
             startupTimer.Start();
