@@ -400,7 +400,7 @@ namespace Renralio.Deviceshield.SystemService
                 // stops at the last unit, so values are never indexed past "YB".
                 while (order < sizes.Length - 1 && len >= 1024)
                 {
-                    len = (long)(100 * len / (double)1024.0) / 100.0;
+                    len = (long)(100 * len / 1024.0) / 100.0;
                     order++;
                 }
                 // The "###,###,###.##" format drops trailing zeros and adds group separators, so
