@@ -180,10 +180,9 @@ namespace Renralio.Deviceshield.SystemService
         {
             // The header opens the outer table and the footer closes it, so this concatenation
             // order has to be kept for the HTML to nest.
-            string htmlBody = HtmlBlocks.AlertHeader + "<tr><td width=600 valign='top'><table>" + HtmlBlocks.AlertOpening + innerBody +
+            return HtmlBlocks.AlertHeader + "<tr><td width=600 valign='top'><table>" + HtmlBlocks.AlertOpening + innerBody +
                                 HtmlBlocks.Ending + "</table></td><td width=200 height='100%' valign='top'>" + HtmlBlocks.RightPanel +
                                 "</td></tr>" + HtmlBlocks.Footer;
-            return htmlBody;
         }
 
         private List<string> GenerateReportMailSubjectAndBody(string mailFrequency)
