@@ -36,8 +36,7 @@ namespace Renralio.Deviceshield.SystemService
             DateTime closingTime;
 
             // Start from today's date
-            DateTime currentDate = DateTime.Now;
-            closingTime = currentDate.Date;
+            closingTime = DateTime.Now.Date;
 
             // If DateTime is less than 9am, then we know we have to close at 9am that same day, then the daily email needs to go out
             if (DateTime.Now.Hour >= 9)
