@@ -104,14 +104,14 @@ namespace Renralio.Deviceshield.SystemService
                 string reportFreq = settingsDA.GetSetting("MailFrequency", false);
 
                 // Use the information above to generate the email
-                using (MailMessage testMsg = new MailMessage(EmailAddress, EmailAddress))
+                using (MailMessage mailMessage = new MailMessage(EmailAddress, EmailAddress))
                 {
-                    testMsg.Subject = subject;
-                    testMsg.Body = body;
-                    testMsg.IsBodyHtml = true;
+                    mailMessage.Subject = subject;
+                    mailMessage.Body = body;
+                    mailMessage.IsBodyHtml = true;
                     // Mono sends an ASCII body unencoded, in lines longer than SMTP allows; as UTF-8 it goes as base64
                     if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                        testMsg.BodyEncoding = System.Text.Encoding.UTF8;
+                        mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
 
                     // Create the SmtpClient, providing it with the Server and Port
                     using (SmtpClient client = new SmtpClient(Server, PortNumber))
@@ -123,7 +123,7 @@ namespace Renralio.Deviceshield.SystemService
                             client.Credentials = SMTPUserInfo;
                         }
                         // Send the email
-                        client.Send(testMsg);
+                        client.Send(mailMessage);
                     }
                 }
                 System.Diagnostics.EventLog.WriteEntry("DeviceShieldSource", "Email successfully sent.", System.Diagnostics.EventLogEntryType.Information);
