@@ -218,8 +218,8 @@ namespace Renralio.Deviceshield.SystemService
                 endDate = startDate.AddDays(7);
 
                 onDate = endDate.ToString("MMMM dd");
-                string onDate2 = startDate.ToString("MMMM dd");
-                title = "DeviceShield weekly report from " + onDate2 + " to " + onDate;
+                string fromDate = startDate.ToString("MMMM dd");
+                title = "DeviceShield weekly report from " + fromDate + " to " + onDate;
             }
             else if (mailFrequency == "Monthly")
             {
