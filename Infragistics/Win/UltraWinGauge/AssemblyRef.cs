@@ -6,7 +6,7 @@ namespace Infragistics.Win.UltraWinGauge
 
 	internal class AssemblyRef
 	{
-		internal const string AssemblyPrefix = "Pelvalio";
+		internal const string AssemblyPrefix = "Infragistics";
 		private const string AssemblyVersionString	= "Version=11.1.20111.2090" + ", Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
 		internal const string AssemblyProductString	= AssemblyPrefix + ".Win.UltraWinGauge.v11.1";	
@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// The designer assembly name joins the version string, culture and public key token, so
 		/// all three must match that assembly's identity for it to resolve.
 		/// </summary>
-		public const string GaugeDesignDll	= "Pelvalio.Win.UltraGauge.v11.1.Design" + ", " + AssemblyVersionString;
+		public const string GaugeDesignDll	= "Infragistics.Win.UltraGauge.v11.1.Design" + ", " + AssemblyVersionString;
 
         public const string StringsResourceName = "Infragistics.Win.UltraWinGauge.Core.Strings";
         
