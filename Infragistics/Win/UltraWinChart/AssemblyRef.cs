@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinChart
         /// Empty string; it is appended to nothing shown here.
         /// </summary>
         internal const string BuildConfigString = "";
-        internal const string AssemblyTitlePrefix = "Pelvalio";
+        internal const string AssemblyTitlePrefix = "Infragistics";
 
         #region Assembly Version Constants
         /// <summary>
@@ -22,11 +22,11 @@ namespace Infragistics.Win.UltraWinChart
         /// Full assembly-qualified name for the common design assembly. This must match the
         /// deployed assembly's identity.
         /// </summary>
-        public const string CommonDesignDll = "Pelvalio.WebUI.Design.v8.1, " + AssemblyVersionString;
+        public const string CommonDesignDll = "Infragistics.WebUI.Design.v8.1, " + AssemblyVersionString;
 
         /// <summary>
         /// Full name of the chart designer assembly, built from the same version suffix.
         /// </summary>
-        public const string ChartDesignDll = "Pelvalio.Win.UltraChart.v8.1.Design, " + AssemblyVersionString;
+        public const string ChartDesignDll = "Infragistics.Win.UltraChart.v8.1.Design, " + AssemblyVersionString;
     }
 }
