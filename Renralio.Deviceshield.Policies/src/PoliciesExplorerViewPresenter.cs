@@ -77,7 +77,7 @@ namespace Renralio.Deviceshield.Policies
                 {
                     // The parent is looked up among policies already added, so a parent row has to
                     // come before its children. A parent not yet loaded yields null here.
-                    Policy groupParent = everyonePolicy.FindPolicy(parentID) as Policy;
+                    Policy groupParent = everyonePolicy.FindPolicy(parentID);
                     // The argument order differs from UserPolicy: here the parent comes before the
                     // id, there the id comes before the parent.
                     GroupPolicy groupPolicy = new GroupPolicy(policyName, groupParent, policyID);
@@ -96,7 +96,7 @@ namespace Renralio.Deviceshield.Policies
                 }
                 else
                 {
-                    Policy userParent = everyonePolicy.FindPolicy(parentID) as Policy;
+                    Policy userParent = everyonePolicy.FindPolicy(parentID);
                     UserPolicy userPolicy = new UserPolicy(policyName, policyID, userParent);
 
                     userParent.Children.Add(userPolicy);
