@@ -172,10 +172,10 @@ namespace Renralio.Deviceshield.Policies
             PoliciesDataAccess da = new PoliciesDataAccess();
             if (this.selectedRules != null)
             {
-                Policy policyToDelete = EveryonePolicy.Instance.FindPolicy(this.selectedPolicy);
+                Policy policy = EveryonePolicy.Instance.FindPolicy(this.selectedPolicy);
                 foreach (Rule rule in this.selectedRules)
                 {
-                    da.DeleteRule(rule.Name, policyToDelete.ID);
+                    da.DeleteRule(rule.Name, policy.ID);
                 }
             }
         }
