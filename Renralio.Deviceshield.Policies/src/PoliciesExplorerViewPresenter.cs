@@ -125,7 +125,7 @@ namespace Renralio.Deviceshield.Policies
                     try
                     {
                         int ruleId = (int)dataRule["_ID"];
-                        int policy = (int)dataRule["_POLICY"];
+                        int policyId = (int)dataRule["_POLICY"];
                         // A _TYPE with no case below leaves rule null, and the row is skipped.
                         RuleType ruleType = (RuleType)dataRule["_TYPE"];
                         string ruleName = (string)dataRule["_NAME"];
@@ -166,7 +166,7 @@ namespace Renralio.Deviceshield.Policies
                             // Encryption is set again after construction, so every rule type ends up
                             // with the stored value whatever its constructor did with it.
                             rule.DoEncrypt = ruleEncrypt;
-                            Policy thisPolicy = EveryonePolicy.Instance.FindPolicy(policy);
+                            Policy thisPolicy = EveryonePolicy.Instance.FindPolicy(policyId);
                             // A rule whose policy id matches no loaded policy is dropped.
                             if (thisPolicy != null)
                                 thisPolicy.Rules.Add(rule);
