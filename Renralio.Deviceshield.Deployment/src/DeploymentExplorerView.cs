@@ -90,10 +90,10 @@ namespace Renralio.Deviceshield.Deployment
         }
         #endregion
 
-        [EventPublication("event://DeploymentExplorerView/ComputerSelectionChanged", PublicationScope.WorkItem)]
+        [EventPublication(EventTopics.ComputerSelectionChanged, PublicationScope.WorkItem)]
         public event EventHandler<ComputerEventArgs> ComputerSelectionChanged;
 
-        [EventPublication("event://DeploymentExplorerView/GroupSelectionChanged", PublicationScope.WorkItem)]
+        [EventPublication(EventTopics.GroupSelectionChanged, PublicationScope.WorkItem)]
         public event EventHandler<GroupEventArgs> GroupSelectionChanged;
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace Renralio.Deviceshield.Deployment
             }
         }
 
-        [EventSubscription("event://DeploymentExplorerView/ComputerSelectionChanged")]
+        [EventSubscription(EventTopics.ComputerSelectionChanged)]
         public void ComputerSelectionChangedHandler(object sender, ComputerEventArgs e)
         {
             this.isGroupSelected = false;
@@ -102,7 +102,7 @@ namespace Renralio.Deviceshield.Deployment
             UpdateTools();
         }
 
-        [EventSubscription("event://DeploymentExplorerView/GroupSelectionChanged")]
+        [EventSubscription(EventTopics.GroupSelectionChanged)]
         public void GroupSelectionChangedHandler(object sender, GroupEventArgs e)
         {
             this.isGroupSelected = true;

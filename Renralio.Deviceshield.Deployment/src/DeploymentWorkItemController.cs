@@ -535,7 +535,7 @@ namespace Renralio.Deviceshield.Deployment
 
         #region EventBroker Members
 
-        [EventSubscription("event://DeploymentExplorerView/ComputerSelectionChanged")]
+        [EventSubscription(EventTopics.ComputerSelectionChanged)]
         public void ComputerSelectionChangedHandler(object sender, ComputerEventArgs e)
         {
             // Takes the event's list itself, not a copy.
@@ -550,7 +550,7 @@ namespace Renralio.Deviceshield.Deployment
 
 
 
-        [EventSubscription("event://DeploymentExplorerView/GroupSelectionChanged")]
+        [EventSubscription(EventTopics.GroupSelectionChanged)]
         public void GroupSelectionChangedHandler(object sender, GroupEventArgs e)
         {
             // Marks a group selection, which disables the log-file actions.
@@ -578,7 +578,7 @@ namespace Renralio.Deviceshield.Deployment
         /// <summary>
         /// Delivered on the UI thread, so the message box and view refreshes run there.
         /// </summary>
-        [EventSubscription("event://NetworkDiscovery/NetworkDiscoveryComplete", ThreadOption.UserInterface)]
+        [EventSubscription(EventTopics.NetworkDiscoveryComplete, ThreadOption.UserInterface)]
         public void NetworkDiscoveryCompleteHandler(object sender, DataEventArgs<List<string[]>> e)
         {
             try

@@ -96,7 +96,7 @@ namespace Renralio.Deviceshield.Deployment
         /// <summary>
         /// One group lists its computers; Entire Network (several groups) lists them all.
         /// </summary>
-        [EventSubscription("event://DeploymentExplorerView/GroupSelectionChanged")]
+        [EventSubscription(EventTopics.GroupSelectionChanged)]
         public void GroupSelectionChangedHandler(object sender, GroupEventArgs e)
         {
             if (e.ComputerGroups.Count == 1)
@@ -112,7 +112,7 @@ namespace Renralio.Deviceshield.Deployment
         /// <summary>
         /// Marks the row of the selected computer.
         /// </summary>
-        [EventSubscription("event://DeploymentExplorerView/ComputerSelectionChanged")]
+        [EventSubscription(EventTopics.ComputerSelectionChanged)]
         public void ComputerSelectionChangedHandler(object sender, ComputerEventArgs e)
         {
             this.computersListView.SelectedItems.Clear();
