@@ -475,7 +475,7 @@ namespace Renralio.Deviceshield.Deployment
                 {
                     // The relative source path resolves against the process working directory, not
                     // the executable's folder.
-                    File.Copy(".\\Client\\DSCI.msi", destinationPath, true);
+                    File.Copy(ClientFileNames.ClientFilesPath + MiscStrings.MsiName, destinationPath, true);
                 }
                 catch (Exception e)
                 {
