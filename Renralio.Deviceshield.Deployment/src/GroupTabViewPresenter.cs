@@ -131,7 +131,7 @@ namespace Renralio.Deviceshield.Deployment
             DeploymentDataAccess dao = new DeploymentDataAccess();
             DataTable groups = dao.GetGroups();
             DataTable computers = dao.GetComputers();
-            tabView.HeaderText = "Entire Network";
+            tabView.HeaderText = MiscStrings.EntireNetwork;
             tabView.HeaderImage = global::Renralio.Deviceshield.Deployment.Properties.Resources.entire_network96;
             foreach (DataRow computer in computers.Rows)
             {
