@@ -569,10 +569,8 @@ namespace Renralio.Deviceshield.Deployment
                 }
             }
 
-            {
-                IRenralioView tabView = WorkItem.Items["MainTabView"] as IRenralioView;
-                SetTabView(tabView);
-            }
+            IRenralioView tabView = WorkItem.Items["MainTabView"] as IRenralioView;
+            SetTabView(tabView);
         }
 
         /// <summary>
