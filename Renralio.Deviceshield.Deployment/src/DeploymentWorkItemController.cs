@@ -304,8 +304,7 @@ namespace Renralio.Deviceshield.Deployment
 
             if (!allDeleted)
             {
-                string message = "DeviceShield was unable to delete all selected computers.  Please remove the DeviceShield Client before attempting to delete the computer.";
-                MessageBox.Show(message, "Unable to Delete All Computers");
+                MessageBox.Show("DeviceShield was unable to delete all selected computers.  Please remove the DeviceShield Client before attempting to delete the computer.", "Unable to Delete All Computers");
             }
         }
 
