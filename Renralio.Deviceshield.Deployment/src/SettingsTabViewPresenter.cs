@@ -29,8 +29,7 @@ namespace Renralio.Deviceshield.Deployment
             tabView.SetActiveLoginDetails(Impersonator.Instance.ActiveLoginUser);
 
             SettingsDataAccess oSettings = new SettingsDataAccess();
-            string SettingValue = oSettings.GetSetting("PROTECT", false);
-            tabView.EnableTamperProtection = SettingValue != "2";
+            tabView.EnableTamperProtection = oSettings.GetSetting("PROTECT", false) != "2";
         }
 
         /// <summary>
