@@ -27,9 +27,8 @@ namespace Renralio.Deviceshield.Alerts
             alertsCombo.Items.Clear();
             // Hashtable enumeration order is unspecified, so the combo order need not follow the
             // order the types were added in.
-            foreach ( object item in AlertsController.Instance.ConfigurableAlerts.Values )
+            foreach ( string desc in AlertsController.Instance.ConfigurableAlerts.Values )
             {
-                string desc = (string) item;
                 alertsCombo.Items.Add( desc );
             }
             if ( alertsCombo.Items.Count > 0 )
