@@ -77,7 +77,7 @@ namespace Renralio.HtmlReports
 				// Integer arithmetic, so shares truncate: 1 of 3 gives 33 (all of a zero total, 0).
 				// A result of 0 is raised to 1 so the bar still shows, and min-width keeps its label
 				// readable.
-				pixelWidth = this.baseNumber == 0 ? 0 : r.Percent * 100 / this.baseNumber;
+				pixelWidth = this.baseNumber == 0 ? 0 : r.Number * 100 / this.baseNumber;
 				if(pixelWidth == 0)
 					pixelWidth = 1;
 				

@@ -3,25 +3,25 @@ using System.Drawing;
 namespace Renralio.HtmlReports
 {
 	/// <summary>
-	/// One bar of a BarChart. Despite its name, Percent holds the raw number passed to AddRow. The
-	/// chart converts it to a share of the total when it generates HTML.
+	/// One bar of a BarChart. Number holds the raw number passed to AddRow. The chart converts it
+	/// to a share of the total when it generates HTML.
 	/// </summary>
 	class ChartRow
 	{
 		private Color borderColor;
 		private string name;
 		private Color fontColor;
-		private int percent;
+		private int number;
 		private Color color;
 		
 		/// <summary>
 		/// All values are fixed at construction, since there are no setters.
 		/// </summary>
-		public ChartRow(string name, Color color, int percent, Color fontColor, Color borderColor)
+		public ChartRow(string name, Color color, int number, Color fontColor, Color borderColor)
 		{
 			this.name = name;
 			this.color = color;
-			this.percent = percent;
+			this.number = number;
 			this.fontColor = fontColor;
 			this.borderColor = borderColor;
 		}
@@ -50,11 +50,11 @@ namespace Renralio.HtmlReports
 			}
 		}
 		
-		public int Percent
+		public int Number
 		{
 			get
 			{
-				return percent;
+				return number;
 			}
 		}
 		
