@@ -67,7 +67,7 @@ namespace Renralio.HtmlReports
 			// 100-33-5 = 62%.
 			int barWidth = 100 - this.labelWidthPercentage - 5;
 			
-			int pixelWidth;
+			int percentWidth;
 			
 			htmlCode += "<div style='width:" + this.labelWidthPercentage.ToString() + "%; height:" + this.rowSpacingPercentage.ToString() + "%; float:left; position:relative; text-align:center;'></div><div style='width:" + barWidth.ToString() + "%; height:" + this.rowSpacingPercentage.ToString() + "%; float:right; border-left:2px solid black; position:relative;'></div>\n";
 			htmlCode += "<div style='clear:both;'></div>\n";
@@ -77,11 +77,11 @@ namespace Renralio.HtmlReports
 				// Integer arithmetic, so shares truncate: 1 of 3 gives 33 (all of a zero total, 0).
 				// A result of 0 is raised to 1 so the bar still shows, and min-width keeps its label
 				// readable.
-				pixelWidth = this.baseNumber == 0 ? 0 : r.Number * 100 / this.baseNumber;
-				if(pixelWidth == 0)
-					pixelWidth = 1;
+				percentWidth = this.baseNumber == 0 ? 0 : r.Number * 100 / this.baseNumber;
+				if(percentWidth == 0)
+					percentWidth = 1;
 				
-				htmlCode += "<div style='width:" + this.labelWidthPercentage.ToString() + "%; height:" + height.ToString() + "%; float:left; position:relative; text-align:center;'>" + r.Name + "</div><div style='width:" + barWidth.ToString() + "%; height:" + height.ToString() + "%; float:right; border-left:2px solid black; position:relative;'><div style='text-align:center; height:100%; width:" + pixelWidth.ToString() + "%; background-color:" + ColorTranslator.ToHtml(r.Color) + "; border:2px solid " + ColorTranslator.ToHtml(r.BorderColor) + "; color:" + ColorTranslator.ToHtml(r.FontColor) + "; min-width:30px;'>" + pixelWidth.ToString() + "%</div></div>\n";
+				htmlCode += "<div style='width:" + this.labelWidthPercentage.ToString() + "%; height:" + height.ToString() + "%; float:left; position:relative; text-align:center;'>" + r.Name + "</div><div style='width:" + barWidth.ToString() + "%; height:" + height.ToString() + "%; float:right; border-left:2px solid black; position:relative;'><div style='text-align:center; height:100%; width:" + percentWidth.ToString() + "%; background-color:" + ColorTranslator.ToHtml(r.Color) + "; border:2px solid " + ColorTranslator.ToHtml(r.BorderColor) + "; color:" + ColorTranslator.ToHtml(r.FontColor) + "; min-width:30px;'>" + percentWidth.ToString() + "%</div></div>\n";
 				htmlCode += "<div style='clear:both;'></div>\n";
 				
 				// Only the last spacer draws a bottom border, which closes off the axis.
