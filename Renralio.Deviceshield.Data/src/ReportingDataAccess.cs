@@ -111,9 +111,9 @@ namespace Renralio.Deviceshield.Data {
                 DataTable computersTable = new DataTable(TableNames.HISTORY);
                 adapter.Fill(computersTable);
                 foreach (DataRow row in computersTable.Rows) {
-                    string user = row[0].ToString();
-                    if (user != null && user != "") {
-                        computers.Add(user);
+                    string computer = row[0].ToString();
+                    if (computer != null && computer != "") {
+                        computers.Add(computer);
                     }
                 }
                 conn.Close();
