@@ -94,12 +94,12 @@ namespace Renralio.Deviceshield.Data
             }
 
             List<string> retList = new List<string>();
-            string strModel;
+            string strVolume;
             foreach (DataRow row in dtTable.Rows)
             {
-                strModel = Convert.ToString(row["_DEVVOLUME"]);
-                if (strModel.Length > 0)
-                    retList.Add(strModel);
+                strVolume = Convert.ToString(row["_DEVVOLUME"]);
+                if (strVolume.Length > 0)
+                    retList.Add(strVolume);
             }
             return retList;
         }
@@ -124,12 +124,12 @@ namespace Renralio.Deviceshield.Data
             }
 
             List<string> retList = new List<string>();
-            string strModel;
+            string strVolume;
             foreach (DataRow row in dtTable.Rows)
             {
-                strModel = Convert.ToString(row["_DEVVOLUME"]);
-                if (strModel.Length > 0)
-                    retList.Add(strModel);
+                strVolume = Convert.ToString(row["_DEVVOLUME"]);
+                if (strVolume.Length > 0)
+                    retList.Add(strVolume);
             }
             return retList;
         }
