@@ -40,10 +40,10 @@ namespace Renralio.Deviceshield.Data {
                 SqlCommand cmd = new SqlCommand("pc_GetComputers", conn);
                 cmd.CommandType = CommandType.StoredProcedure;
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
-                DataTable groupList = new DataTable(TableNames.PC);
-                adapter.Fill(groupList);
+                DataTable compList = new DataTable(TableNames.PC);
+                adapter.Fill(compList);
                 conn.Close();
-                return groupList;
+                return compList;
             }
         }
 
