@@ -44,10 +44,10 @@ namespace Renralio.Deviceshield.Data {
             }
         }
 
-        public DataTable GetReport(string reportType) {
+        public DataTable GetReport(string procedureName) {
 
             using (SqlConnection conn = dsConn.CreateOpenConnection()) {
-                SqlCommand cmd = new SqlCommand(reportType, conn);
+                SqlCommand cmd = new SqlCommand(procedureName, conn);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@startDate", SqlDbType.DateTime);
                 cmd.Parameters["@startDate"].Value = startDate;
@@ -61,9 +61,9 @@ namespace Renralio.Deviceshield.Data {
             }
         }
 
-        public DataTable GetReport(string reportType, string filterValue) {
+        public DataTable GetReport(string procedureName, string filterValue) {
             using (SqlConnection conn = dsConn.CreateOpenConnection()) {
-                SqlCommand cmd = new SqlCommand(reportType, conn);
+                SqlCommand cmd = new SqlCommand(procedureName, conn);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@filterValue", SqlDbType.VarChar);
                 cmd.Parameters["@filterValue"].Value = filterValue;
