@@ -95,7 +95,7 @@ namespace Renralio.Deviceshield.Data {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@name", SqlDbType.VarChar);
                 cmd.Parameters["@name"].Value = computerName;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
                 // Raised only after the procedure has returned. If the procedure throws, no event
                 // fires.
@@ -134,7 +134,7 @@ namespace Renralio.Deviceshield.Data {
                 }
                 cmd.Parameters.Add("@flags_value", SqlDbType.Int);
                 cmd.Parameters["@flags_value"].Value = flagsValue;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
                 DataAccessEventBroker.Instance.FireComputerUpdated(computerName);
             }
@@ -167,7 +167,7 @@ namespace Renralio.Deviceshield.Data {
                 }
                 cmd.Parameters.Add("@version", SqlDbType.VarChar);
                 cmd.Parameters["@version"].Value = version;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
                 DataAccessEventBroker.Instance.FireComputerUpdated(computerName);
             }
@@ -184,7 +184,7 @@ namespace Renralio.Deviceshield.Data {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@protect_value", SqlDbType.Int);
                 cmd.Parameters["@protect_value"].Value = protectLevel;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
             }
         }
@@ -203,7 +203,7 @@ namespace Renralio.Deviceshield.Data {
                 cmd.Parameters["@computer_name"].Value = computerName;
                 cmd.Parameters.Add("@protect_value", SqlDbType.Int);
                 cmd.Parameters["@protect_value"].Value = protectLevel;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
             }
         }

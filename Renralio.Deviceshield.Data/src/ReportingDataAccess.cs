@@ -147,7 +147,7 @@ namespace Renralio.Deviceshield.Data {
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@reportName", SqlDbType.VarChar);
                 cmd.Parameters["@reportName"].Value = reportName;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
             }	
         }
@@ -246,7 +246,7 @@ namespace Renralio.Deviceshield.Data {
                 cmd.Parameters["@reportColumns"].Value = columnStr;
                 cmd.Parameters.Add("@reportGrouping", SqlDbType.VarChar);
                 cmd.Parameters["@reportGrouping"].Value = groupStr;
-                Object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
                 conn.Close();
             }
         }
