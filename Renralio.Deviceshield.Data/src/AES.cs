@@ -36,8 +36,7 @@ namespace Renralio.Deviceshield.Data
                 alg.CreateEncryptor(), CryptoStreamMode.Write);
             cs.Write(clearData, 0, clearData.Length);
             cs.Close();
-            byte[] encryptedData = ms.ToArray();
-            return encryptedData;
+            return ms.ToArray();
         }
         private static byte[] Decrypt(byte[] cipherData,byte[] Key, byte[] IV)
         {
@@ -53,9 +52,7 @@ namespace Renralio.Deviceshield.Data
             cs.Write(cipherData, 0, cipherData.Length);
             cs.Close();
 
-            byte[] decryptedData = ms.ToArray();
-
-            return decryptedData;
+            return ms.ToArray();
         }
         public static string Decrypt(string cipherText)
         {
