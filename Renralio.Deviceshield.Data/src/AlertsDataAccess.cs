@@ -25,7 +25,7 @@ namespace Renralio.Deviceshield.Data
                 comm.CommandType = CommandType.StoredProcedure;
                 SqlDataAdapter adp = new SqlDataAdapter(comm);
                 DataSet dset = new DataSet("ALERT");
-                adp.FillSchema(dset, SchemaType.Source, ("ALERT"));
+                adp.FillSchema(dset, SchemaType.Source, "ALERT");
                 adp.Fill(dset, "ALERT");
                 conn.Close();
                 return dset.Tables["ALERT"];
