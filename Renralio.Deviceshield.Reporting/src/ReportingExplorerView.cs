@@ -87,7 +87,7 @@ namespace Renralio.Deviceshield.Reporting
             // Clearing first keeps repeated calls from duplicating entries.
             computerComboBox.Items.Clear();
             customComboBox.Items.Clear();
-            customComboBox.Items.Add("< Create New Report >");
+            customComboBox.Items.Add(MiscStrings.CreateReportOption);
 
             // Add the database items to each of the lists.
             usersComboBox.Items.AddRange(users.ToArray());
@@ -257,7 +257,7 @@ namespace Renralio.Deviceshield.Reporting
         {
             // Must match the entry added in Initialize exactly; the list is sorted, so this entry
             // is found by text, not by index.
-            if (customComboBox.Text == "< Create New Report >")
+            if (customComboBox.Text == MiscStrings.CreateReportOption)
             {
                 using (ReportWizardForm wizard = new ReportWizardForm())
                 {
