@@ -1,5 +1,5 @@
 -- history_Add: the system service stores each HISTORY record that a client sends (TcpController
--- there, parameters named after the HISTORY columns). Every value but the date arrives as text.
+-- of the service, parameters named after the HISTORY columns). Every value but the date arrives as text.
 CREATE FUNCTION history_Add(_date timestamp, _user varchar, _asset varchar, _port varchar,
                             _devtype varchar, _devmodel varchar, _devvolume varchar, _file varchar,
                             _fileext varchar, _srcfile varchar, _destfile varchar, _size varchar,
