@@ -74,7 +74,7 @@ namespace Renralio.Deviceshield.Overview
             this.deviceTypeLabel = new System.Windows.Forms.Label();
             this.deviceModelLabel = new System.Windows.Forms.Label();
             this.headerGroupBox = new Infragistics.Win.Misc.UltraGroupBox();
-            this.nex2tButton = new System.Windows.Forms.Button();
+            this.previousButton = new System.Windows.Forms.Button();
             this.nextButton = new System.Windows.Forms.Button();
             this.backLabel = new System.Windows.Forms.Label();
             this.mainGroupBox = new Infragistics.Win.Misc.UltraGroupBox();
@@ -327,7 +327,7 @@ namespace Renralio.Deviceshield.Overview
             appearance1.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
             appearance1.BorderColor = System.Drawing.Color.FromArgb(170, 173, 187);
             this.headerGroupBox.ContentAreaAppearance = appearance1;
-            this.headerGroupBox.Controls.Add(this.nex2tButton);
+            this.headerGroupBox.Controls.Add(this.previousButton);
             this.headerGroupBox.Controls.Add(this.nextButton);
             this.headerGroupBox.Controls.Add(this.headerLabel);
             this.headerGroupBox.Controls.Add(this.backLabel);
@@ -340,23 +340,23 @@ namespace Renralio.Deviceshield.Overview
             this.headerGroupBox.TabIndex = 22;
             this.headerGroupBox.ViewStyle = Infragistics.Win.Misc.GroupBoxViewStyle.Office2007;
             // 
-            // nex2tButton
+            // previousButton
             // 
-            this.nex2tButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.nex2tButton.FlatAppearance.BorderSize = 0;
-            this.nex2tButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Orange;
-            this.nex2tButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.nex2tButton.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.nex2tButton.Image = global::Renralio.Deviceshield.Overview.Properties.Resources.next_button_24;
-            this.nex2tButton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.nex2tButton.Location = new System.Drawing.Point(307, 10);
-            this.nex2tButton.Name = "nex2tButton";
-            this.nex2tButton.Size = new System.Drawing.Size(89, 26);
-            this.nex2tButton.TabIndex = 14;
-            this.nex2tButton.Text = "Previous";
-            this.nex2tButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.nex2tButton.UseVisualStyleBackColor = false;
-            this.nex2tButton.Click += new System.EventHandler(this.previousButton_Click);
+            this.previousButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.previousButton.FlatAppearance.BorderSize = 0;
+            this.previousButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Orange;
+            this.previousButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.previousButton.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.previousButton.Image = global::Renralio.Deviceshield.Overview.Properties.Resources.next_button_24;
+            this.previousButton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.previousButton.Location = new System.Drawing.Point(307, 10);
+            this.previousButton.Name = "previousButton";
+            this.previousButton.Size = new System.Drawing.Size(89, 26);
+            this.previousButton.TabIndex = 14;
+            this.previousButton.Text = "Previous";
+            this.previousButton.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.previousButton.UseVisualStyleBackColor = false;
+            this.previousButton.Click += new System.EventHandler(this.previousButton_Click);
             // 
             // nextButton
             // 
@@ -510,6 +510,6 @@ namespace Renralio.Deviceshield.Overview
         private Infragistics.Win.Misc.UltraGroupBox mainGroupBox;
         private System.Windows.Forms.Label backLabel;
         private System.Windows.Forms.Button nextButton;
-        private System.Windows.Forms.Button nex2tButton;
+        private System.Windows.Forms.Button previousButton;
     }
 }

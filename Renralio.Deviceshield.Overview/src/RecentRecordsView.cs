@@ -118,7 +118,7 @@ namespace Renralio.Deviceshield.Overview
                     else
                     {
                         //add dummy record
-                        this.nex2tButton.Enabled = false;
+                        this.previousButton.Enabled = false;
                         this.nextButton.Enabled = false;
                         this.resultLabel.Text = "Sample Record";
                         this.userLabel.Text = "John Smith";
@@ -137,7 +137,7 @@ namespace Renralio.Deviceshield.Overview
                         // The sample record has no newer or older event to step to.
                         return;
                     }
-                    this.nex2tButton.Enabled = true;
+                    this.previousButton.Enabled = true;
                     this.nextButton.Enabled = true;
                     // Index 0 is the newest event, so there is nothing newer for nextButton to
                     // step to.
@@ -145,11 +145,11 @@ namespace Renralio.Deviceshield.Overview
                     {
                         this.nextButton.Enabled = false;
                     }
-                    // The last index is the oldest event, so nex2tButton, which steps to older
+                    // The last index is the oldest event, so previousButton, which steps to older
                     // events, is disabled there.
                     if (recordIndex == (this.historyTable.Rows.Count - 1))
                     {
-                        this.nex2tButton.Enabled = false;
+                        this.previousButton.Enabled = false;
                     }                        
                 }
             }

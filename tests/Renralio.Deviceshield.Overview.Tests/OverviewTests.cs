@@ -267,7 +267,7 @@ namespace Renralio.Deviceshield.Overview.Tests
             form.Show();
             view.RefreshView();
             Button newer = Field<Button>(view, "nextButton");
-            Button older = Field<Button>(view, "nex2tButton");
+            Button older = Field<Button>(view, "previousButton");
             RadialGauge clock = (RadialGauge)Field<Infragistics.Win.UltraWinGauge.UltraGauge>(view, "clockGauge").Gauges[0];
 
             Assert.Equal("ann", Field<Label>(view, "userLabel").Text);
