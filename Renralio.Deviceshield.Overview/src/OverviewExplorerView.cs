@@ -77,7 +77,7 @@ namespace Renralio.Deviceshield.Overview
             DateTime today = DateTime.Now.Date;
             // The period ends at 23:59:59 today rather than at midnight tomorrow, so the range
             // stays within today.
-            DateTime tmrw = DateTime.Now.Date.AddHours(23).AddMinutes(59).AddSeconds(59);
+            DateTime endPeriod = DateTime.Now.Date.AddHours(23).AddMinutes(59).AddSeconds(59);
             string lastRecordTime = "Not Available";
             string mostActiveUser = "Not Available";
             string mostCommonFile = "Not Available";
@@ -92,7 +92,7 @@ namespace Renralio.Deviceshield.Overview
 
             OverviewDataAccess overviewData = new OverviewDataAccess();
 
-            DataTable history = overviewData.GetHistory(today, tmrw);
+            DataTable history = overviewData.GetHistory(today, endPeriod);
 
             if (history != null && history.Rows.Count > 0) 
             {
@@ -103,8 +103,8 @@ namespace Renralio.Deviceshield.Overview
 
                 // Only the top entry is requested; column 0 holds the name and column 1 its file
                 // count.
-                DataTable topExt = overviewData.GetTopFileExt(today, tmrw, 1);
-                DataTable topUser = overviewData.GetTopUsers(today, tmrw, 1);
+                DataTable topExt = overviewData.GetTopFileExt(today, endPeriod, 1);
+                DataTable topUser = overviewData.GetTopUsers(today, endPeriod, 1);
 
                 // A missing row or a DBNull in either column keeps "Not Available" and leaves the
                 // count at zero.
@@ -120,11 +120,11 @@ namespace Renralio.Deviceshield.Overview
                     extFileCount = Convert.ToInt32(topExt.Rows[0][1]);
                 }
 
-                downloadedAmt = overviewData.GetDownloadedAmount(today, tmrw);
-                downloadedCount = overviewData.GetDownloadedCount(today, tmrw);
+                downloadedAmt = overviewData.GetDownloadedAmount(today, endPeriod);
+                downloadedCount = overviewData.GetDownloadedCount(today, endPeriod);
 
-                uploadedAmt = overviewData.GetUploadedAmount(today, tmrw);
-                uploadedCount = overviewData.GetUploadedCount(today, tmrw);
+                uploadedAmt = overviewData.GetUploadedAmount(today, endPeriod);
+                uploadedCount = overviewData.GetUploadedCount(today, endPeriod);
 
                 downloadedSizes = GetFileSizeAsString(downloadedAmt);
                 uploadedSizes = GetFileSizeAsString(uploadedAmt);
