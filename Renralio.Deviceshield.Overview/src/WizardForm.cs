@@ -314,8 +314,8 @@ namespace Renralio.Deviceshield.Overview
 
             if (depWorkItems.Count > 0)
             {
-                DeploymentWorkItem discoveryWorkItem = depWorkItems[0] as DeploymentWorkItem;
-                DeploymentWorkItemController controller = discoveryWorkItem.Controller as DeploymentWorkItemController;
+                DeploymentWorkItem deploymentWorkItem = depWorkItems[0] as DeploymentWorkItem;
+                DeploymentWorkItemController controller = deploymentWorkItem.Controller as DeploymentWorkItemController;
                 controller.Deploy(deploymentComputers);
             }
         }
