@@ -152,8 +152,8 @@ namespace Renralio.Deviceshield.Overview
         {
             // This must be set before Close so FormClosing does not ask for confirmation.
             this.isFinished = true;
-            RenralioWorkItem workItem = this.workItem.RootWorkItem.WorkItems["DeploymentWorkItem"] as RenralioWorkItem;
-            workItem.Controller.ActivateWorkItem();
+            RenralioWorkItem deploymentWorkItem = this.workItem.RootWorkItem.WorkItems["DeploymentWorkItem"] as RenralioWorkItem;
+            deploymentWorkItem.Controller.ActivateWorkItem();
             this.Close();
         }
 
