@@ -303,7 +303,7 @@ namespace Renralio.Deviceshield.Overview
                         {
                             // Node keys hold the numeric _ID values written by
                             // SetupDeploymentStep, so they convert back to integers.
-                            deploymentComputers.Add(new Computer(computer.Text, Convert.ToInt32(computer.Key), Convert.ToInt32(computer.Parent.Key), 1, null, null));
+                            deploymentComputers.Add(new Computer(computer.Text, Convert.ToInt32(computer.Key), Convert.ToInt32(computer.Parent.Key), (int)PCFlags.DeviceshieldClientNotInstalled, null, null));
                         }
                     }
                 }
