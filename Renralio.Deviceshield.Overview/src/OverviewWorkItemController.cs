@@ -73,7 +73,7 @@ namespace Renralio.Deviceshield.Overview
             f.ShowDialog();
         }
 
-        #region serverPort
+        #region serverAddress
         public String GetServerName()
         {
             // Get server name
@@ -99,13 +99,11 @@ namespace Renralio.Deviceshield.Overview
         #endregion
 
         #region serverPort
-        #region serverPort
         public String GetServerPort()
         {
             SettingsDataAccess dataAccess = new SettingsDataAccess();
             return dataAccess.GetSetting("ServerPort", false);
         }
-        #endregion
         #endregion
 
         #region systemservicestuff
