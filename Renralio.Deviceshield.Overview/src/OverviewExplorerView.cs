@@ -276,7 +276,7 @@ namespace Renralio.Deviceshield.Overview
 
             if (size > 1024)
             {
-                double dSize = (double)size;
+                double dSize = size;
                 string[] sizes = { "{0} bytes", "{0} KB", "{0} MB", "{0} GB", "{0} TB", "{0} PB", "{0} EB", "{0} ZB", "{0} YB" };
                 int order = 0;
 
