@@ -209,7 +209,7 @@ namespace Renralio.Deviceshield.Overview
                 const int SERVICE_ALL_ACCESS = (STANDARD_RIGHTS_REQUIRED | SERVICE_QUERY_CONFIG | SERVICE_CHANGE_CONFIG |
                     SERVICE_QUERY_STATUS | SERVICE_ENUMERATE_DEPENDENTS | SERVICE_START | SERVICE_STOP | SERVICE_PAUSE_CONTINUE |
                     SERVICE_INTERROGATE | SERVICE_USER_DEFINED_CONTROL);
-                int SC_MANAGER_ALL_ACCESS = 983103;
+                int SC_MANAGER_ALL_ACCESS = 0xF003F;
 
                 IntPtr schSCManager = ClientController.OpenSCManager(null, null, SC_MANAGER_ALL_ACCESS);
 
